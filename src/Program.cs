@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+
+internal static class Program
+{
+	/// <summary>
+	/// The main entry point for the application.
+	/// </summary>
+	[STAThread]
+	static void Main(string[] args)
+	{
+		Application.EnableVisualStyles();
+		Application.SetCompatibleTextRenderingDefault(false);
+
+		AppContext objMain = new AppContext(Application.ExecutablePath, Application.UserAppDataPath);
+		// The config is loaded before the skin is applied because the skin name is read from that
+		// config.
+		objMain.LoadConfig(objMain.GetSettings().GetConfigPath());
+		DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle(objMain.GetSettings().GetSkinName());
+
+		// The window opens with arguments only when HandleCommandLine returns true; without
+		// arguments it always opens.
+		if (args.GetUpperBound(0) >= 0)
+		{ if (objMain.HandleCommandLine(Environment.CommandLine)) { Application.Run(new frmMain(objMain)); } }
+		else
+		{ Application.Run(new frmMain(objMain)); }
+	
+	}
+}
