@@ -16,3 +16,36 @@ public partial class OptionsBase
         this.SetTypeName( string.Empty );       
     }
 }
+
+// The second half of OptionsBase: the accessors and the virtual members every action overrides.
+public partial class OptionsBase
+{
+    public CommonTypes.EntryKind GetKind() { return kind; }
+    public void SetKind(CommonTypes.EntryKind kind) { this.kind = kind; }
+    public bool IsEnabled() { return enabled; }
+    public void SetEnabled(bool enabled) { this.enabled = enabled; }
+    public string GetCaption() { return caption; }
+    public void SetCaption(string caption) { this.caption = caption; }
+    public string GetSection() { return section; }
+    public void SetSection(string section) { this.section = section; }
+    public string GetTypeName() { return typeName; }
+    public void SetTypeName(string typeName) { this.typeName = typeName; }
+
+    public virtual CommonTypes.ApplyResult Apply(AudioFile file, int index, bool preview, ref int counter, ref int width, ref string[] values, ref string message, AppContext context)
+    { return CommonTypes.ApplyResult.Unchanged; }
+
+    public virtual System.Windows.Forms.Control CreateEditor(AppContext context, System.Windows.Forms.ListView listView) { return null; }
+    public virtual bool LoadSettings() { return true; }
+    public virtual bool SaveSettings() { return true; }
+    public virtual bool ResetDefaults() { return true; }
+
+    // The enabled state at index 0 and the key (the INI section) at index 1; a subclass's own
+    // fields follow from index 2.
+    public virtual string Serialize() { return string.Format("{0}§{1}", IsEnabled(), GetSection()); }
+
+    public virtual void Deserialize(string text)
+    {
+        string[] parts = text.Split(new char[] { '§' }, System.StringSplitOptions.RemoveEmptyEntries);
+        try { SetEnabled(bool.Parse(parts[0].Trim())); } catch (System.Exception) { SetEnabled(true); }
+    }
+}
