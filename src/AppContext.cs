@@ -1357,7 +1357,7 @@ public sealed class AppContext
                             failed = true;
                             entry.IsProtected(true);
                         }
-                        if (result == CommonTypes.ApplyResult.Ok)
+                        if (result == CommonTypes.ApplyResult.Changed)
                             failed = false;
 
                         entry.AlbumArtist(entry.AlbumArtist() + message);
@@ -1451,13 +1451,13 @@ public sealed class AppContext
         string[] switches = null;
         string[] tokens = null;
         bool keepInterface = false;
-        LicenseForm licenseForm;
+        RegistrationDialog licenseForm;
 
         if (!CheckLicense() && GetTrialCount() == 0)
         {
             GetConfig().SetHasExpired(true);
             ApplyConfigPath(GetConfig().GetConfigFilename());
-            licenseForm = new LicenseForm(this, true);
+            licenseForm = new RegistrationDialog(this);
             if (licenseForm.ShowDialog() == DialogResult.Cancel)
                 Environment.Exit(0);
             licenseForm.Dispose();

@@ -593,7 +593,7 @@ public static partial class CommonTypes
             }
 
             // Continue only for a jpeg image with image data and a value name
-            if (item.Comment().CompareTo(ResourceStrings.GetString(-959938395)) == 0 && nplacement != null && nplacement.Length != 0 && item.Cover() != null)
+            if (item.Genre().CompareTo(ResourceStrings.GetString(-959938395)) == 0 && nplacement != null && nplacement.Length != 0 && item.Cover() != null)
             {
                 // The tag value is cast to string. A non-string value throws InvalidCastException
                 // and a null makes Replace throw; both end as an empty value.
@@ -659,7 +659,7 @@ public static partial class CommonTypes
             }
 
             // Continue only for a jpeg image with image data and a value name
-            if (item.Comment().CompareTo(ResourceStrings.GetString(-959938395)) == 0 && nplacement != null && nplacement.Length != 0 && item.Cover() != null)
+            if (item.Genre().CompareTo(ResourceStrings.GetString(-959938395)) == 0 && nplacement != null && nplacement.Length != 0 && item.Cover() != null)
             {
                 try
                 {
@@ -1160,7 +1160,7 @@ public static partial class CommonTypes
             }
 
             // Check first if the image is a jpeg image
-            if (item.Comment().CompareTo(ResourceStrings.GetString(-959938395)) == 0)
+            if (item.Genre().CompareTo(ResourceStrings.GetString(-959938395)) == 0)
             {
                 // Read the image data
                 item.Cover(new CoverArt(ref bmp, ResourceStrings.GetString(-959936963)));
@@ -1226,8 +1226,8 @@ public static partial class CommonTypes
                     item.PlayCount(tagFile.Properties.AudioSampleRate);
 
                     // && binds tighter than ||, so audio always reaches the tag read, and video
-                    // does only when ReadVideoTags() is on.
-                    if (item.Status() == ItemType.Audio || context.GetConfig().ReadVideoTags() && item.Status() == ItemType.Video)
+                    // does only when GetModifyVideoMusicTags() is on.
+                    if (item.Status() == ItemType.Audio || context.GetConfig().GetModifyVideoMusicTags() && item.Status() == ItemType.Video)
                     {
                         if (tagFile.MimeType.CompareTo(ResourceStrings.GetString(-959937019)) == 0 ||
                             tagFile.MimeType.CompareTo(ResourceStrings.GetString(-959937004)) == 0 ||
@@ -1413,4 +1413,48 @@ public static partial class CommonTypes
 
         return result;
     }
+}
+
+// The enums shared by the actions, the file list and the editors. Values that are stored as
+// numbers (INI settings, serialized lines) keep their order.
+public static partial class CommonTypes
+{
+    // What an action's Apply reports for one entry.
+    public enum ApplyResult { Unchanged, Changed, Failed }
+
+    // The kind of each action type.
+    public enum EntryKind { None, NewName, AddText, Attributes, Extension, Numbering, RemoveCharacters, Truncate, Substring, ReplaceCharacters, RemoveTag, TAG_UPDATE, InsertText, TAG_CAPITALIZE, Folder, RegexReplace, Replace, WordSplit, Filter, TagMapping, InsertLine, FileLine, Trim, DeleteRange, TextCleanup }
+
+    // The kind of a file list entry.
+    public enum ItemType { File, Folder, Image, Audio, Video }
+
+    // The sort modes of the file list.
+    public enum SortMode { Name, Type, NewName, ListedName, ListedNewName }
+
+    // The side a position counts from, or the side that is kept.
+    public enum TrimSide { Left, Right }
+
+    // Which ends of the name whitespace is trimmed from.
+    public enum TrimMode { Start, End, Both }
+
+    // The part of an entry that an action works on.
+    public enum TextFormat { FileName, FileExtension, FullName, ARTIST, ALBUM, TITLE }
+
+    // The capitalization modes.
+    public enum bf { FIRST_WORD, WORD, SENTENCE, ALL_CAPS, NO_CAPS, FULL_SWITCH, RANDOM, ROMAN_NUMERALS_SINGLE, CHARS_AFTER }
+
+    // How the counter of a numbering is written.
+    public enum NumberingStyle { Numeric, Alphabetic }
+
+    // How the counter of a numbering is padded.
+    public enum PaddingMode { None, Fixed, Auto }
+
+    // How a new value joins the current one.
+    public enum GroupMode { Append, Replace, Pattern, Text }
+
+    // How a folder filter matches the path.
+    public enum MatchMode { PathSubDir, SubDir, FullPath }
+
+    // How a selection in a path editor is extended.
+    public enum SeparatorType { ToBegin, ToEnd, ToAll, ToBeginIn, ToEndIn, ToAllIn }
 }

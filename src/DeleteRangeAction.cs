@@ -23,11 +23,11 @@ public sealed class DeleteRangeAction : OptionsBase {
 	#region [] Constructors
 
 	public DeleteRangeAction(string name) {
-		ep(CommonTypes.EntryKind.DeleteRange);
-		eq(ResourceStrings.wk(-959936244));
-		er(ResourceStrings.wk(-959952887));
-		ep(true);
-		en(name);
+		SetKind(CommonTypes.EntryKind.DeleteRange);
+		SetCaption(ResourceStrings.wk(-959936244));
+		SetSection(ResourceStrings.wk(-959952887));
+		SetEnabled(true);
+		SetTypeName(name);
 		LoadSettings();
 	}
 	#endregion
@@ -37,7 +37,7 @@ public sealed class DeleteRangeAction : OptionsBase {
 	/// "abcdefghij" with the defaults (1 to 5, both Left) becomes "fghij". Any failure leaves the
 	/// name as is, sets errorMessage and returns Unchanged.
 	/// </summary>
-	public override CommonTypes.ApplyResult ApplyDeleteRange(AudioFile file, int index, bool lastOperation, ref int firstCounter, ref int secondCounter, ref string[] messages, ref string errorMessage, AppContext context) {
+	public override CommonTypes.ApplyResult Apply(AudioFile file, int index, bool lastOperation, ref int firstCounter, ref int secondCounter, ref string[] messages, ref string errorMessage, AppContext context) {
 		string oldName = file.BaseName();
 		string newName = oldName;
 		string before = string.Empty;
@@ -130,7 +130,7 @@ public sealed class DeleteRangeAction : OptionsBase {
 	/// <summary>
 	/// Also writes the defaults to the INI file at once.
 	/// </summary>
-	public override bool ResetSettings() {
+	public override bool ResetDefaults() {
 		StartIndex(1);
 		EndIndex(5);
 		StartMode(CommonTypes.TrimSide.Left);
@@ -144,9 +144,9 @@ public sealed class DeleteRangeAction : OptionsBase {
 	public override bool LoadSettings() {
 		string value = string.Empty;
 
-		IniFile ini = new IniFile(bpq());
+		IniFile ini = new IniFile(GetTypeName());
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959949334));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959949334));
 
 		try {
 			StartIndex(Int32.Parse(value));
@@ -155,7 +155,7 @@ public sealed class DeleteRangeAction : OptionsBase {
 			StartIndex(1);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959949370));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959949370));
 
 		try {
 			EndIndex(Int32.Parse(value));
@@ -164,7 +164,7 @@ public sealed class DeleteRangeAction : OptionsBase {
 			EndIndex(5);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959949356));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959949356));
 
 		try {
 			StartMode((CommonTypes.TrimSide)Int32.Parse(value));
@@ -173,7 +173,7 @@ public sealed class DeleteRangeAction : OptionsBase {
 			StartMode(CommonTypes.TrimSide.Left);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959944156));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959944156));
 
 		try {
 			EndMode((CommonTypes.TrimSide)Int32.Parse(value));
@@ -186,20 +186,20 @@ public sealed class DeleteRangeAction : OptionsBase {
 	}
 
 	public override bool SaveSettings() {
-		IniFile ini = new IniFile(bpq());
+		IniFile ini = new IniFile(GetTypeName());
 
-		ini.WriteValue(er(), ResourceStrings.wk(-959949334), string.Format(ResourceStrings.wk(-959915680), StartIndex()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959949370), string.Format(ResourceStrings.wk(-959915680), EndIndex()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959949356), string.Format(ResourceStrings.wk(-959915680), (int)StartMode()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959944156), string.Format(ResourceStrings.wk(-959915680), (int)EndMode()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959949334), string.Format(ResourceStrings.wk(-959915680), StartIndex()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959949370), string.Format(ResourceStrings.wk(-959915680), EndIndex()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959949356), string.Format(ResourceStrings.wk(-959915680), (int)StartMode()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959944156), string.Format(ResourceStrings.wk(-959915680), (int)EndMode()));
 
 		return true;
 	}
 
-	public override string Describe() {
+	public override string Serialize() {
 		string description = string.Empty;
 
-		description = base.Describe();
+		description = base.Serialize();
 
 		string format = ResourceStrings.wk(-959907051);
 
@@ -208,14 +208,14 @@ public sealed class DeleteRangeAction : OptionsBase {
 		return description;
 	}
 
-	public override void ParseSettings(string settings) {
+	public override void Deserialize(string settings) {
 		int first = 0;
 
 		// Blank fields are dropped and data starts at index 2. With fewer than six fields,
 		// IndexOutOfRangeException propagates out of this method.
 		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.RemoveEmptyEntries);
 
-		base.ParseSettings(settings);
+		base.Deserialize(settings);
 
 		// Raw operation data.
 		first = 2;

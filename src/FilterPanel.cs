@@ -130,10 +130,11 @@ public sealed class FilterPanel : UserControl
     }
     
     ///
-    ///  Refreshes file list.
+    ///  Saves the changed settings and refreshes file list.
     /// 
     private void RefreshFileList()
     {
+        settings.SaveSettings();
         context.RunActions();
         // The count is read after RunActions so the virtual list size matches the current files
         // and the list never asks for an index past the end.

@@ -24,18 +24,18 @@ public sealed class FolderCountCache
             // Stays -1 when listing the directory throws, so callers see -1 instead of an
             // exception.
             int count = -1;
-            string filePath = file.su();
+            string filePath = file.FullPath();
             if (byFolder)
             {
                 try
                 {
                     // For a non-folder item the count comes from its containing location; for a
                     // folder item, from the folder itself.
-                    if (file.bqc() != CommonTypes.ItemType.Folder)
+                    if (file.Status() != CommonTypes.ItemType.Folder)
                     {
                         // GetUpperBound(0) + 1 equals the array length, and an empty directory
                         // gives 0.
-                        count = Directory.GetFiles(file.sx()).GetUpperBound(0) + 1;
+                        count = Directory.GetFiles(file.Directory()).GetUpperBound(0) + 1;
                     }
                     else
                     {

@@ -133,13 +133,14 @@ public sealed class FolderSourcePanel : UserControl
         this.ResumeLayout(false);
     }
     /// <summary>
-    /// The context is rebuilt before VirtualListSize is read, so the virtual list size matches the
-    /// new count.
+    /// Saves the changed settings, then reruns the actions before VirtualListSize is read, so the
+    /// virtual list size matches the new count.
     /// </summary>
     private void RefreshList()
     {
-        this.context.bsi();
-        this.listView.VirtualListSize = this.context.bsm().Count;
+        this.settings.SaveSettings();
+        this.context.RunActions();
+        this.listView.VirtualListSize = this.context.GetFiles().Count;
         this.listView.Refresh();
     }
     /// <summary>

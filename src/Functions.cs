@@ -46,11 +46,11 @@ public sealed class TagMappingSettings : OptionsBase
     public TagMappingSettings(string NewDescription)
         : base()
     {
-        FunctionCategory = CommonTypes.EntryKind.TagMapping;
-        Name = ResourceStrings.GetString(-959911037);
-        ConfigGroupname = ResourceStrings.GetString(-959952651);
-        OnlyForAudioFiles = true;
-        this.Description = NewDescription;
+        SetKind(CommonTypes.EntryKind.TagMapping);
+        SetCaption(ResourceStrings.GetString(-959911037));
+        SetSection(ResourceStrings.GetString(-959952651));
+        SetEnabled(true);
+        SetTypeName(NewDescription);
 
         LoadSettings();
     }
@@ -64,14 +64,14 @@ public sealed class TagMappingSettings : OptionsBase
     /// genre, comment and rank fields, then the new name and new folder. Steps run in a fixed
     /// order, and later steps can overwrite fields set by earlier ones.
     /// </summary>
-    public override CommonTypes.ApplyResult ProcessTag(AudioFile entry, int index, bool isFirst, ref int newIndex, ref int renamedEntries, ref string[] beforeRenaming, ref string errorMessage, AppContext context)
+    public override CommonTypes.ApplyResult Apply(AudioFile entry, int index, bool isFirst, ref int newIndex, ref int renamedEntries, ref string[] beforeRenaming, ref string errorMessage, AppContext context)
     {
         bool changed = false;
         bool useTagLib = false;
         string _value = string.Empty;
         ArrayList a;
 
-        if (entry.EntryType != CommonTypes.ItemType.Folder)
+        if (entry.Status() != CommonTypes.ItemType.Folder)
         {
             try
             {
@@ -85,7 +85,7 @@ public sealed class TagMappingSettings : OptionsBase
                         a = ShowSelectionDialog();
 
                         // An empty result leaves SelectedTrack null. The whole body below is then
-                        // skipped and every entry returns Skip.
+                        // skipped and every entry returns Unchanged.
                         if (a.Count > 0)
                         {
                             SelectedTrack = (SearchResult)a[0];
@@ -95,34 +95,34 @@ public sealed class TagMappingSettings : OptionsBase
 
                 if (SelectedTrack != null)
                 {
-                    if (entry.UseTagLib)
+                    if (entry.IsTemporary())
                     {
                         useTagLib = true;
 
-                        if (entry.SupportsId3Tags)
+                        if (entry.IsArchive())
                         {
                             // && binds tighter than ||, so this is entered when RemoveApeTags is
                             // set and the file already has an ID3v1 or ID3v2 tag, or when either
                             // RemoveId3v1 or RemoveId3v2 is set. Otherwise the else branch turns
                             // off all tag-field writing for this entry, but the renaming and
                             // folder steps further down still run.
-                            if (RemoveApeTags && (entry.ContainingTagTypes & TagTypes.Id3v1) == TagTypes.Id3v1 || (RemoveApeTags && (entry.ContainingTagTypes & TagTypes.Id3v2) == TagTypes.Id3v2 || (RemoveId3v1 || RemoveId3v2)))
+                            if (RemoveApeTags && (entry.TagTypes() & TagTypes.Id3v1) == TagTypes.Id3v1 || (RemoveApeTags && (entry.TagTypes() & TagTypes.Id3v2) == TagTypes.Id3v2 || (RemoveId3v1 || RemoveId3v2)))
                             {
                                 //add id3v1
-                                if (RemoveId3v1 && (entry.ContainingTagTypes & TagTypes.Id3v1) != TagTypes.Id3v1)
+                                if (RemoveId3v1 && (entry.TagTypes() & TagTypes.Id3v1) != TagTypes.Id3v1)
                                 {
                                     // OR only adds the ID3v1 flag. The outer check guarantees it
                                     // was missing, so this always counts as a change.
-                                    entry.ContainingTagTypes = entry.ContainingTagTypes | TagTypes.Id3v1;
+                                    entry.TagTypes(entry.TagTypes() | TagTypes.Id3v1);
                                     changed = true;
                                 }
 
                                 //add id3v2
-                                if (RemoveId3v2 && (entry.ContainingTagTypes & TagTypes.Id3v2) != TagTypes.Id3v2)
+                                if (RemoveId3v2 && (entry.TagTypes() & TagTypes.Id3v2) != TagTypes.Id3v2)
                                 {
                                     // Same as the ID3v1 step: the ID3v2 flag is added only when it
                                     // was missing, and existing tag types are kept.
-                                    entry.ContainingTagTypes = entry.ContainingTagTypes | TagTypes.Id3v2;
+                                    entry.TagTypes(entry.TagTypes() | TagTypes.Id3v2);
                                     changed = true;
                                 }
                             }
@@ -139,9 +139,9 @@ public sealed class TagMappingSettings : OptionsBase
                             // from throwing and just leaves their album as it is.
                             if (PreserveExistingCase && SelectedTrack.GetEditions() != null && index < SelectedTrack.GetEditions().Count)
                             {
-                                if (entry.Album.CompareTo(((Edition)SelectedTrack.GetEditions()[index]).Title) != 0)
+                                if (entry.Grouping().CompareTo(((Edition)SelectedTrack.GetEditions()[index]).GetName()) != 0)
                                 {
-                                    entry.Album = ((Edition)SelectedTrack.GetEditions()[index]).Title;
+                                    entry.Grouping(((Edition)SelectedTrack.GetEditions()[index]).GetName());
                                     changed = true;
                                 }
                             }
@@ -150,33 +150,32 @@ public sealed class TagMappingSettings : OptionsBase
                             // genre list with the single expanded value.
                             if (OverwriteExisting)
                             {
-                                _value = CommonTypes.ExpandTemplate(GenreTemplate, entry, SelectedTrack, index, context);
-                                if (entry.Genres[0] == null || entry.Genres[0].CompareTo(_value) != 0)
+                                _value = CommonTypes.ExpandSliceTokens(GenreTemplate, entry, SelectedTrack, index, context);
+                                if (entry.Performers()[0] == null || entry.Performers()[0].CompareTo(_value) != 0)
                                 {
-                                    entry.Genres = new string[] { _value };
+                                    entry.Performers(new string[] { _value });
                                     changed = true;
                                 }
                             }
 
                             if (CopyOnSave)
                             {
-                                _value = CommonTypes.ExpandTemplate(CommentTemplate, entry, SelectedTrack, index, context);
-                                if (entry.CurrentComment.CompareTo(_value) != 0)
+                                _value = CommonTypes.ExpandSliceTokens(CommentTemplate, entry, SelectedTrack, index, context);
+                                if (entry.Lyrics().CompareTo(_value) != 0)
                                 {
-                                    entry.Comment = _value;
+                                    entry.Lyrics(_value);
                                     changed = true;
                                 }
                             }
 
-                            // This step writes Album from LyricsTemplate and compares against
-                            // CurrentAlbum rather than Album. Because it runs after the
-                            // edition-title step, its value wins when both are enabled.
+                            // This step writes the album from LyricsTemplate. Because it runs
+                            // after the edition-title step, its value wins when both are enabled.
                             if (SkipUnchanged)
                             {
-                                _value = CommonTypes.ExpandTemplate(LyricsTemplate, entry, SelectedTrack, index, context);
-                                if (entry.CurrentAlbum.CompareTo(_value) != 0)
+                                _value = CommonTypes.ExpandSliceTokens(LyricsTemplate, entry, SelectedTrack, index, context);
+                                if (entry.Grouping().CompareTo(_value) != 0)
                                 {
-                                    entry.Album = _value;
+                                    entry.Grouping(_value);
                                     changed = true;
                                 }
                             }
@@ -185,9 +184,9 @@ public sealed class TagMappingSettings : OptionsBase
                             // rank returned by GetRank replaces the templated comment.
                             if (TrimWhitespace)
                             {
-                                if (entry.Comment.CompareTo(SelectedTrack.GetRank()) != 0)
+                                if (entry.Lyrics().CompareTo(SelectedTrack.GetRank().ToString()) != 0)
                                 {
-                                    entry.Comment = SelectedTrack.GetRank();
+                                    entry.Lyrics(SelectedTrack.GetRank().ToString());
                                     changed = true;
                                 }
                             }
@@ -203,16 +202,16 @@ public sealed class TagMappingSettings : OptionsBase
                         // counts as a change.
                         if (NumberingMode == CommonTypes.GroupMode.Replace)
                         {
-                            _value = CommonTypes.ExpandTemplate(FolderPath, entry, SelectedTrack, index, context);
+                            _value = CommonTypes.ExpandSliceTokens(FolderPath, entry, SelectedTrack, index, context);
                         }
                         else
                         {
-                            _value = entry.NewName + CommonTypes.ExpandTemplate(FilePath, entry, SelectedTrack, index, context);
+                            _value = entry.BaseName() + CommonTypes.ExpandSliceTokens(FilePath, entry, SelectedTrack, index, context);
                         }
 
-                        if (entry.NewName.CompareTo(_value) != 0)
+                        if (entry.BaseName().CompareTo(_value) != 0)
                         {
-                            entry.NewName = _value;
+                            entry.BaseName(_value);
                             changed = true;
                         }
                     }
@@ -222,10 +221,10 @@ public sealed class TagMappingSettings : OptionsBase
                     // turned off above.
                     if (AutoFillEnabled)
                     {
-                        _value = CommonTypes.ExpandTemplate(ArtistTemplate, entry, SelectedTrack, index, context);
-                        if (entry.NewFolder.CompareTo(_value) != 0)
+                        _value = CommonTypes.ExpandSliceTokens(ArtistTemplate, entry, SelectedTrack, index, context);
+                        if (entry.Directory().CompareTo(_value) != 0)
                         {
-                            entry.NewFolder = _value;
+                            entry.Directory(_value);
                             changed = true;
                         }
                     }
@@ -234,15 +233,15 @@ public sealed class TagMappingSettings : OptionsBase
             catch (Exception ex)
             {
                 errorMessage = ex.Message;
-                return CommonTypes.ApplyResult.Skip;
+                return CommonTypes.ApplyResult.Unchanged;
             }
         }
 
-        // Skip also covers folders and entries where every value already matched, so the caller
+        // Unchanged also covers folders and entries where every value already matched, so the caller
         // cannot tell "nothing to do" apart from "not applicable".
         if (changed != true)
-            return CommonTypes.ApplyResult.Skip;
-        return CommonTypes.ApplyResult.OK;
+            return CommonTypes.ApplyResult.Unchanged;
+        return CommonTypes.ApplyResult.Changed;
     }
 
     /// <summary>
@@ -261,7 +260,7 @@ public sealed class TagMappingSettings : OptionsBase
         return a;
     }
 
-    public override Control CreateOptionsControl(AppContext e, ListView lvFiles)
+    public override Control CreateEditor(AppContext e, ListView lvFiles)
     {
         return new TagMappingControl(this, e, lvFiles);
     }
@@ -270,7 +269,7 @@ public sealed class TagMappingSettings : OptionsBase
     /// Defaults are written to the config file straight away, so a reset survives a restart without
     /// a separate save.
     /// </summary>
-    public override bool ResetToDefaults()
+    public override bool ResetDefaults()
     {
         TitleTemplate = string.Empty;
         AlbumTemplate = string.Empty;
@@ -301,15 +300,15 @@ public sealed class TagMappingSettings : OptionsBase
     /// <summary>
     /// Each key is read and parsed on its own. A missing or unparseable value falls back to that
     /// field's default, so one bad entry never blocks the others. Some fallbacks here differ from
-    /// ResetToDefaults: AutoTrackNumbers falls back to true here, while RemoveId3v1 and RemoveId3v2
+    /// ResetDefaults: AutoTrackNumbers falls back to true here, while RemoveId3v1 and RemoveId3v2
     /// fall back to false.
     /// </summary>
     public override bool LoadSettings()
     {
         string _config = string.Empty;
-        IniFile _rs = new IniFile(ConfigPath);
+        IniFile _rs = new IniFile(GetTypeName());
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959943180));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959943180));
         try
         {
             // This reverses the escaping done in SaveSettings. The first resource string is
@@ -319,49 +318,49 @@ public sealed class TagMappingSettings : OptionsBase
         }
         catch (Exception) { TitleTemplate = string.Empty; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959943231));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959943231));
         try
         {
             AlbumTemplate = _config.Replace(ResourceStrings.GetString(-959915539), string.Empty).Replace(ResourceStrings.GetString(-959915531), ResourceStrings.GetString(-959915539));
         }
         catch (Exception) { AlbumTemplate = string.Empty; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959943201));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959943201));
         try
         {
             AutoFillEnabled = bool.Parse(_config);
         }
         catch (Exception) { AutoFillEnabled = true; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959946195));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959946195));
         try
         {
             ArtistTemplate = _config.Replace(ResourceStrings.GetString(-959915539), string.Empty).Replace(ResourceStrings.GetString(-959915531), ResourceStrings.GetString(-959915539));
         }
         catch (Exception) { ArtistTemplate = ResourceStrings.GetString(-959943303); }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959946182));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959946182));
         try
         {
             AutoTrackNumbers = bool.Parse(_config);
         }
         catch (Exception) { AutoTrackNumbers = true; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959915648));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959915648));
         try
         {
             NumberingMode = (CommonTypes.GroupMode)(int.Parse(_config));
         }
         catch (Exception) { NumberingMode = CommonTypes.GroupMode.Append; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959915632));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959915632));
         try
         {
             FolderPath = _config.Replace(ResourceStrings.GetString(-959915539), string.Empty).Replace(ResourceStrings.GetString(-959915531), ResourceStrings.GetString(-959915539));
         }
         catch (Exception) { FolderPath = ResourceStrings.GetString(-959943261); }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959915523));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959915523));
         try
         {
             FilePath = _config.Replace(ResourceStrings.GetString(-959915539), string.Empty).Replace(ResourceStrings.GetString(-959915531), ResourceStrings.GetString(-959915539));
@@ -370,7 +369,7 @@ public sealed class TagMappingSettings : OptionsBase
 
         // The three tag options are kept mutually exclusive while loading. RemoveApeTags is read
         // last, so its rule has the final say when the file sets conflicting values.
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948588));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948588));
         try
         {
             RemoveId3v1 = bool.Parse(_config);
@@ -378,7 +377,7 @@ public sealed class TagMappingSettings : OptionsBase
         }
         catch (Exception) { RemoveId3v1 = false; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948511));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948511));
         try
         {
             RemoveId3v2 = bool.Parse(_config);
@@ -386,7 +385,7 @@ public sealed class TagMappingSettings : OptionsBase
         }
         catch (Exception) { RemoveId3v2 = false; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948482));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948482));
         try
         {
             RemoveApeTags = bool.Parse(_config);
@@ -394,56 +393,56 @@ public sealed class TagMappingSettings : OptionsBase
         }
         catch (Exception) { RemoveApeTags = true; RemoveId3v1 = false; RemoveId3v2 = false; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948522));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948522));
         try
         {
             PreserveExistingCase = bool.Parse(_config);
         }
         catch (Exception) { PreserveExistingCase = false; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948292));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948292));
         try
         {
             TrimWhitespace = bool.Parse(_config);
         }
         catch (Exception) { TrimWhitespace = false; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948453));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948453));
         try
         {
             OverwriteExisting = bool.Parse(_config);
         }
         catch (Exception) { OverwriteExisting = false; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948373));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948373));
         try
         {
             GenreTemplate = _config.Replace(ResourceStrings.GetString(-959915539), string.Empty).Replace(ResourceStrings.GetString(-959915531), ResourceStrings.GetString(-959915539));
         }
         catch (Exception) { GenreTemplate = ResourceStrings.GetString(-959910773); }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948358));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948358));
         try
         {
             CopyOnSave = bool.Parse(_config);
         }
         catch (Exception) { CopyOnSave = false; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948405));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948405));
         try
         {
             CommentTemplate = _config.Replace(ResourceStrings.GetString(-959915539), string.Empty).Replace(ResourceStrings.GetString(-959915531), ResourceStrings.GetString(-959915539));
         }
         catch (Exception) { CommentTemplate = ResourceStrings.GetString(-959910672); }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948389));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948389));
         try
         {
             SkipUnchanged = bool.Parse(_config);
         }
         catch (Exception) { SkipUnchanged = false; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959948308));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959948308));
         try
         {
             LyricsTemplate = _config.Replace(ResourceStrings.GetString(-959915539), string.Empty).Replace(ResourceStrings.GetString(-959915531), ResourceStrings.GetString(-959915539));
@@ -459,41 +458,41 @@ public sealed class TagMappingSettings : OptionsBase
     /// </summary>
     public override bool SaveSettings()
     {
-        IniFile _rs = new IniFile(ConfigPath);
+        IniFile _rs = new IniFile(GetTypeName());
 
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959943180), string.Format(ResourceStrings.GetString(-959915680), TitleTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959943231), string.Format(ResourceStrings.GetString(-959915680), AlbumTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959943201), string.Format(ResourceStrings.GetString(-959915680), AutoFillEnabled));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959946195), string.Format(ResourceStrings.GetString(-959915680), ArtistTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959946182), string.Format(ResourceStrings.GetString(-959915680), AutoTrackNumbers));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959915648), string.Format(ResourceStrings.GetString(-959915680), (int)NumberingMode));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959915632), string.Format(ResourceStrings.GetString(-959915680), FolderPath.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959915523), string.Format(ResourceStrings.GetString(-959915680), FilePath.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948588), string.Format(ResourceStrings.GetString(-959915680), RemoveId3v1));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948511), string.Format(ResourceStrings.GetString(-959915680), RemoveId3v2));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948482), string.Format(ResourceStrings.GetString(-959915680), RemoveApeTags));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948522), string.Format(ResourceStrings.GetString(-959915680), PreserveExistingCase));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948292), string.Format(ResourceStrings.GetString(-959915680), TrimWhitespace));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948453), string.Format(ResourceStrings.GetString(-959915680), OverwriteExisting));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948373), string.Format(ResourceStrings.GetString(-959915680), GenreTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948358), string.Format(ResourceStrings.GetString(-959915680), CopyOnSave));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948405), string.Format(ResourceStrings.GetString(-959915680), CommentTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948389), string.Format(ResourceStrings.GetString(-959915680), SkipUnchanged));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959948308), string.Format(ResourceStrings.GetString(-959915680), LyricsTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959943180), string.Format(ResourceStrings.GetString(-959915680), TitleTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959943231), string.Format(ResourceStrings.GetString(-959915680), AlbumTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959943201), string.Format(ResourceStrings.GetString(-959915680), AutoFillEnabled));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959946195), string.Format(ResourceStrings.GetString(-959915680), ArtistTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959946182), string.Format(ResourceStrings.GetString(-959915680), AutoTrackNumbers));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959915648), string.Format(ResourceStrings.GetString(-959915680), (int)NumberingMode));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959915632), string.Format(ResourceStrings.GetString(-959915680), FolderPath.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959915523), string.Format(ResourceStrings.GetString(-959915680), FilePath.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948588), string.Format(ResourceStrings.GetString(-959915680), RemoveId3v1));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948511), string.Format(ResourceStrings.GetString(-959915680), RemoveId3v2));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948482), string.Format(ResourceStrings.GetString(-959915680), RemoveApeTags));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948522), string.Format(ResourceStrings.GetString(-959915680), PreserveExistingCase));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948292), string.Format(ResourceStrings.GetString(-959915680), TrimWhitespace));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948453), string.Format(ResourceStrings.GetString(-959915680), OverwriteExisting));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948373), string.Format(ResourceStrings.GetString(-959915680), GenreTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948358), string.Format(ResourceStrings.GetString(-959915680), CopyOnSave));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948405), string.Format(ResourceStrings.GetString(-959915680), CommentTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948389), string.Format(ResourceStrings.GetString(-959915680), SkipUnchanged));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959948308), string.Format(ResourceStrings.GetString(-959915680), LyricsTemplate.Replace(ResourceStrings.GetString(-959915539), ResourceStrings.GetString(-959915531))));
 
         return true;
     }
 
     /// <summary>
     /// Slot 0 carries the base settings. The remaining 19 slots follow the order that
-    /// DeserializeSettings reads back from index 2 onward. Adding or reordering a field means
+    /// Deserialize reads back from index 2 onward. Adding or reordering a field means
     /// changing the format template, this array size and the read indices together.
     /// </summary>
-    public override string SerializeSettings()
+    public override string Serialize()
     {
         string _config = string.Empty;
 
-        _config = base.SerializeSettings();
+        _config = base.Serialize();
 
         string _template = ResourceStrings.GetString(-959946230);
 
@@ -527,7 +526,7 @@ public sealed class TagMappingSettings : OptionsBase
         return _config;
     }
 
-    public override void DeserializeSettings(string ConfigString)
+    public override void Deserialize(string ConfigString)
     {
         int _plist = 0;
         // RemoveEmptyEntries drops empty fields. An empty template therefore shifts every later
@@ -537,10 +536,10 @@ public sealed class TagMappingSettings : OptionsBase
 
         // The base class reads its own fields from the same string. Own fields start at index 2,
         // which means the base part is expected to occupy the first two segments.
-        base.DeserializeSettings(ConfigString);
+        base.Deserialize(ConfigString);
 
         // The offsets from _plist must stay in the same order as the _plist array in
-        // SerializeSettings.
+        // Serialize.
         _plist = 2;
         if (_config[_plist] != null) // TitleTemplate
         {
@@ -893,11 +892,11 @@ public sealed class TagRemovalSettings : OptionsBase
     public TagRemovalSettings(string NewDescription)
         : base()
     {
-        FunctionCategory = CommonTypes.EntryKind.RemoveTag;
-        Name = ResourceStrings.GetString(-959937327);
-        ConfigGroupname = ResourceStrings.GetString(-959952781);
-        OnlyForAudioFiles = true;
-        this.Description = NewDescription;
+        SetKind(CommonTypes.EntryKind.RemoveTag);
+        SetCaption(ResourceStrings.GetString(-959937327));
+        SetSection(ResourceStrings.GetString(-959952781));
+        SetEnabled(true);
+        SetTypeName(NewDescription);
 
         LoadSettings();
     }
@@ -908,29 +907,29 @@ public sealed class TagRemovalSettings : OptionsBase
 
     /// <summary>
     /// This removes tag types from one file. Each ID3 step fires only when that tag is present, so
-    /// a file without the tag reports Skip rather than OK.
+    /// a file without the tag reports Unchanged rather than Changed.
     /// </summary>
-    public override CommonTypes.ApplyResult ProcessTag(AudioFile entry, int index, bool isFirst, ref int newIndex, ref int renamedEntries, ref string[] beforeRenaming, ref string errorMessage, AppContext context)
+    public override CommonTypes.ApplyResult Apply(AudioFile entry, int index, bool isFirst, ref int newIndex, ref int renamedEntries, ref string[] beforeRenaming, ref string errorMessage, AppContext context)
     {
         bool changed = false;
 
-        if (entry.EntryType != CommonTypes.ItemType.Folder)
+        if (entry.Status() != CommonTypes.ItemType.Folder)
         {
             try
             {
-                if (entry.UseTagLib)
+                if (entry.IsTemporary())
                 {
-                    if (RemoveId3v1 == true && (entry.ContainingTagTypes & TagTypes.Id3v1) == TagTypes.Id3v1)
+                    if (RemoveId3v1 == true && (entry.TagTypes() & TagTypes.Id3v1) == TagTypes.Id3v1)
                     {
                         // XOR toggles the flag. It is safe here only because the check above
                         // proved the flag is set; without the check it would add the tag instead.
-                        entry.ContainingTagTypes = entry.ContainingTagTypes ^ TagTypes.Id3v1;
+                        entry.TagTypes(entry.TagTypes() ^ TagTypes.Id3v1);
                         changed = true;
                     }
 
-                    if (RemoveId3v2 == true && (entry.ContainingTagTypes & TagTypes.Id3v2) == TagTypes.Id3v2)
+                    if (RemoveId3v2 == true && (entry.TagTypes() & TagTypes.Id3v2) == TagTypes.Id3v2)
                     {
-                        entry.ContainingTagTypes = entry.ContainingTagTypes ^ TagTypes.Id3v2;
+                        entry.TagTypes(entry.TagTypes() ^ TagTypes.Id3v2);
                         changed = true;
                     }
 
@@ -938,7 +937,7 @@ public sealed class TagRemovalSettings : OptionsBase
                     // two ID3 steps. It counts as a change even when the file had no tags.
                     if (RemoveApeTag == true)
                     {
-                        entry.ContainingTagTypes = TagTypes.None;
+                        entry.TagTypes(TagTypes.None);
                         changed = true;
                     }
                 }
@@ -946,21 +945,21 @@ public sealed class TagRemovalSettings : OptionsBase
             catch (Exception ex)
             {
                 errorMessage = ex.Message;
-                return CommonTypes.ApplyResult.Skip;
+                return CommonTypes.ApplyResult.Unchanged;
             }
         }
 
         if (changed != true)
-            return CommonTypes.ApplyResult.Skip;
-        return CommonTypes.ApplyResult.OK;
+            return CommonTypes.ApplyResult.Unchanged;
+        return CommonTypes.ApplyResult.Changed;
     }
 
-    public override Control CreateOptionsControl(AppContext e, ListView lvFiles)
+    public override Control CreateEditor(AppContext e, ListView lvFiles)
     {
         return new RemovalOptionsControl(this, e, lvFiles);
     }
 
-    public override bool ResetToDefaults()
+    public override bool ResetDefaults()
     {
         RemoveId3v1 = false;
         RemoveId3v2 = false;
@@ -977,23 +976,23 @@ public sealed class TagRemovalSettings : OptionsBase
     public override bool LoadSettings()
     {
         string _config = string.Empty;
-        IniFile _rs = new IniFile(ConfigPath);
+        IniFile _rs = new IniFile(GetTypeName());
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959946054));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959946054));
         try
         {
             RemoveId3v1 = bool.Parse(_config);
         }
         catch (Exception) { RemoveId3v1 = false; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959946104));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959946104));
         try
         {
             RemoveId3v2 = bool.Parse(_config);
         }
         catch (Exception) { RemoveId3v2 = false; }
 
-        _config = _rs.Read(ConfigGroupname, ResourceStrings.GetString(-959946010));
+        _config = _rs.ReadValue(GetSection(), ResourceStrings.GetString(-959946010));
         try
         {
             RemoveApeTag = bool.Parse(_config);
@@ -1005,26 +1004,26 @@ public sealed class TagRemovalSettings : OptionsBase
 
     public override bool SaveSettings()
     {
-        IniFile _rs = new IniFile(ConfigPath);
+        IniFile _rs = new IniFile(GetTypeName());
 
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959946054), string.Format(ResourceStrings.GetString(-959915680), RemoveId3v1));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959946104), string.Format(ResourceStrings.GetString(-959915680), RemoveId3v2));
-        _rs.Write(ConfigGroupname, ResourceStrings.GetString(-959946010), string.Format(ResourceStrings.GetString(-959915680), RemoveApeTag));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959946054), string.Format(ResourceStrings.GetString(-959915680), RemoveId3v1));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959946104), string.Format(ResourceStrings.GetString(-959915680), RemoveId3v2));
+        _rs.WriteValue(GetSection(), ResourceStrings.GetString(-959946010), string.Format(ResourceStrings.GetString(-959915680), RemoveApeTag));
 
         return true;
     }
 
-    public override string SerializeSettings()
+    public override string Serialize()
     {
         string _config = string.Empty;
 
-        _config = base.SerializeSettings();
+        _config = base.Serialize();
 
         string _template = ResourceStrings.GetString(-959945994);
 
         int i = 0;
         // The size is 1 base slot plus 3 flags. It must match the format template and the read
-        // indices in DeserializeSettings.
+        // indices in Deserialize.
         object[] _plist = new object[4];
         _plist[i] = _config; i++;
         _plist[i] = RemoveId3v1; i++;
@@ -1036,14 +1035,14 @@ public sealed class TagRemovalSettings : OptionsBase
         return _config;
     }
 
-    public override void DeserializeSettings(string ConfigString)
+    public override void Deserialize(string ConfigString)
     {
         int _plist = 0;
         // Own fields start at index 2, after the base part, and follow the order written by
-        // SerializeSettings.
+        // Serialize.
         string[] _config = ConfigString.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
 
-        base.DeserializeSettings(ConfigString);
+        base.Deserialize(ConfigString);
 
         _plist = 2;
         if (_config[_plist] != null) // RemoveId3v1

@@ -34,7 +34,7 @@ public sealed class GeneratorForm : System.Windows.Forms.Form
 	{
 		if (txtStartFile.Text.Length == 0)
 		{
-			XtraMessageBox.Show(ResourceStrings.wk(-959943770), this.appContext.GetConfig().bpg(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			XtraMessageBox.Show(ResourceStrings.wk(-959943770), this.appContext.GetConfig().GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			return;
 		}
 		this.inputfilesavedialog.Filter = ResourceStrings.wk(-959943793);
@@ -52,12 +52,12 @@ public sealed class GeneratorForm : System.Windows.Forms.Form
 				{
 					writer.WriteLine(teSampleFile.Text);
 				}
-				XtraMessageBox.Show(ResourceStrings.wk(-959943691), this.appContext.GetConfig().bpg(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				XtraMessageBox.Show(ResourceStrings.wk(-959943691), this.appContext.GetConfig().GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			catch (Exception ex)
 			{
 				// A failed write only shows the exception message; the form stays open.
-				XtraMessageBox.Show(ResourceStrings.wk(-959943728) + ex.Message, this.appContext.GetConfig().bpg(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				XtraMessageBox.Show(ResourceStrings.wk(-959943728) + ex.Message, this.appContext.GetConfig().GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
 	}
@@ -111,7 +111,7 @@ public sealed class GeneratorForm : System.Windows.Forms.Form
 				this.txtStartFile.Text = this.inputfilesavedialog.FileName;
 			}
 			else
-				XtraMessageBox.Show(("Problem med fil. Prøv en anden fil."), this.appContext.GetConfig().bpg(), MessageBoxButtons.OK, MessageBoxIcon.Information); 
+				XtraMessageBox.Show(("Problem med fil. Prøv en anden fil."), this.appContext.GetConfig().GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Information); 
 				//giv en besked om at programmet ikke kan læse filen
 		}
 	}

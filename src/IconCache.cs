@@ -74,11 +74,11 @@ public sealed class IconCache
             index = ((ImageList)_lists[0]).Images.Count;
             if(_double)
             {
-                ((ImageList)_lists[0]).Images.Add(IconLoader.GetIcon(fileName, IconLoader.IconKind.Large, false));
-                ((ImageList)_lists[1]).Images.Add(IconLoader.GetIcon(fileName, IconLoader.IconKind.Small, false));
+                ((ImageList)_lists[0]).Images.Add(IconLoader.LoadFileIcon(fileName, IconLoader.IconKind.Large, false));
+                ((ImageList)_lists[1]).Images.Add(IconLoader.LoadFileIcon(fileName, IconLoader.IconKind.Small, false));
             }
             else
-                ((ImageList)_lists[0]).Images.Add(IconLoader.GetIcon(fileName, _size, false));
+                ((ImageList)_lists[0]).Images.Add(IconLoader.LoadFileIcon(fileName, _size, false));
             _add(type.ToUpper(), index);
 
             // Return the index.
@@ -100,11 +100,11 @@ public sealed class IconCache
             int index = ((ImageList)_lists[0]).Images.Count;
             if(_double)
             {
-                ((ImageList)_lists[0]).Images.Add(IconLoader.GetIcon(IconLoader.IconKind.Large, IconLoader.IconSize.Open));
-                ((ImageList)_lists[1]).Images.Add(IconLoader.GetIcon(IconLoader.IconKind.Small, IconLoader.IconSize.Open));
+                ((ImageList)_lists[0]).Images.Add(IconLoader.LoadShellIcon(IconLoader.IconKind.Large, IconLoader.IconSize.Open));
+                ((ImageList)_lists[1]).Images.Add(IconLoader.LoadShellIcon(IconLoader.IconKind.Small, IconLoader.IconSize.Open));
             }
             else
-                ((ImageList)_lists[0]).Images.Add(IconLoader.GetIcon(_size, IconLoader.IconSize.Open));
+                ((ImageList)_lists[0]).Images.Add(IconLoader.LoadShellIcon(_size, IconLoader.IconSize.Open));
             _add(@"\", index);
 
             // Return the index.

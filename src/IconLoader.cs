@@ -4,6 +4,9 @@ using System.Drawing.Imaging;
 using System.Web;
 
 public sealed partial class IconLoader {
+	public enum IconKind { Large, Small }
+	public enum IconSize { Open, Closed }
+
 	#region [] Constants
 	private const uint IconFlags = 0x110;
 	private const uint LinkOverlayFlag = 0x8000;

@@ -23,11 +23,11 @@ public sealed class InsertLineAction : OptionsBase {
 	#region [] Constructors
 
 	public InsertLineAction(string name) {
-		ep(CommonTypes.EntryKind.InsertLine);
-		eq(ResourceStrings.wk(-959927421));
-		er(ResourceStrings.wk(-959952696));
-		ep(true);
-		en(name);
+		SetKind(CommonTypes.EntryKind.InsertLine);
+		SetCaption(ResourceStrings.wk(-959927421));
+		SetSection(ResourceStrings.wk(-959952696));
+		SetEnabled(true);
+		SetTypeName(name);
 		LoadSettings();
 	}
 	#endregion
@@ -37,7 +37,7 @@ public sealed class InsertLineAction : OptionsBase {
 	/// "a-b-c-d" with delimiter "-", LineNumber 2 and LineOffset 1 gives "a-c-b-d". Exceptions are
 	/// caught; the message goes to errorMessage and the result is Unchanged.
 	/// </summary>
-	public override CommonTypes.ApplyResult ApplyLineSelect(AudioFile file, int index, bool lastOperation, ref int firstCounter, ref int secondCounter, ref string[] messages, ref string errorMessage, AppContext context) {
+	public override CommonTypes.ApplyResult Apply(AudioFile file, int index, bool lastOperation, ref int firstCounter, ref int secondCounter, ref string[] messages, ref string errorMessage, AppContext context) {
 		string oldName = file.BaseName();
 		string newName = oldName;
 		string before = string.Empty;
@@ -131,7 +131,7 @@ public sealed class InsertLineAction : OptionsBase {
 	/// <summary>
 	/// Also writes the defaults to the INI file at once.
 	/// </summary>
-	public override bool ResetSettings() {
+	public override bool ResetDefaults() {
 		Delimiter(ResourceStrings.wk(-959935080));
 		LineNumber(1);
 		LineOffset(1);
@@ -145,9 +145,9 @@ public sealed class InsertLineAction : OptionsBase {
 	public override bool LoadSettings() {
 		string value = string.Empty;
 
-		IniFile ini = new IniFile(bpq());
+		IniFile ini = new IniFile(GetTypeName());
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959944138));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959944138));
 
 		try {
 			Delimiter(value.Replace(ResourceStrings.wk(-959915539), string.Empty));
@@ -156,7 +156,7 @@ public sealed class InsertLineAction : OptionsBase {
 			Delimiter(ResourceStrings.wk(-959935080));
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959944191));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959944191));
 
 		try {
 			LineNumber(Int32.Parse(value));
@@ -165,7 +165,7 @@ public sealed class InsertLineAction : OptionsBase {
 			LineNumber(1);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959944161));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959944161));
 
 		try {
 			LineOffset(Int32.Parse(value));
@@ -174,7 +174,7 @@ public sealed class InsertLineAction : OptionsBase {
 			LineOffset(1);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959944084));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959944084));
 
 		try {
 			Relative(bool.Parse(value));
@@ -187,20 +187,20 @@ public sealed class InsertLineAction : OptionsBase {
 	}
 
 	public override bool SaveSettings() {
-		IniFile ini = new IniFile(bpq());
+		IniFile ini = new IniFile(GetTypeName());
 
-		ini.WriteValue(er(), ResourceStrings.wk(-959944138), string.Format(ResourceStrings.wk(-959915680), Delimiter()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959944191), string.Format(ResourceStrings.wk(-959915680), LineNumber()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959944161), string.Format(ResourceStrings.wk(-959915680), LineOffset()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959944084), string.Format(ResourceStrings.wk(-959915680), Relative()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959944138), string.Format(ResourceStrings.wk(-959915680), Delimiter()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959944191), string.Format(ResourceStrings.wk(-959915680), LineNumber()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959944161), string.Format(ResourceStrings.wk(-959915680), LineOffset()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959944084), string.Format(ResourceStrings.wk(-959915680), Relative()));
 
 		return true;
 	}
 
-	public override string Describe() {
+	public override string Serialize() {
 		string description = string.Empty;
 
-		description = base.Describe();
+		description = base.Serialize();
 
 		string format = ResourceStrings.wk(-959949418);
 
@@ -209,13 +209,13 @@ public sealed class InsertLineAction : OptionsBase {
 		return description;
 	}
 
-	public override void ParseSettings(string settings) {
+	public override void Deserialize(string settings) {
 		int first = 0;
 
 		// Blank fields are dropped, and this step's data starts at index 2.
 		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.RemoveEmptyEntries);
 
-		base.ParseSettings(settings);
+		base.Deserialize(settings);
 
 		// Raw operation data.
 		first = 2;

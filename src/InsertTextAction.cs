@@ -28,11 +28,11 @@ public sealed class InsertTextAction : OptionsBase {
 	/// values, or from the defaults where a value is missing or cannot be parsed.
 	/// </summary>
 	public InsertTextAction(string name) {
-		ep(CommonTypes.EntryKind.InsertText);
-		eq(ResourceStrings.wk(-959927427));
-		er(ResourceStrings.wk(-959952715));
-		ep(true);
-		en(name);
+		SetKind(CommonTypes.EntryKind.InsertText);
+		SetCaption(ResourceStrings.wk(-959927427));
+		SetSection(ResourceStrings.wk(-959952715));
+		SetEnabled(true);
+		SetTypeName(name);
 		LoadSettings();
 	}
 	#endregion
@@ -42,7 +42,7 @@ public sealed class InsertTextAction : OptionsBase {
 	/// Any exception is caught, for example Insert with a negative position when Offset is zero or
 	/// less from the left. Its message goes to errorMessage and the result is Unchanged.
 	/// </summary>
-	public override CommonTypes.ApplyResult ApplyInsert(AudioFile file, int index, bool lastOperation, ref int firstCounter, ref int secondCounter, ref string[] messages, ref string errorMessage, AppContext context) {
+	public override CommonTypes.ApplyResult Apply(AudioFile file, int index, bool lastOperation, ref int firstCounter, ref int secondCounter, ref string[] messages, ref string errorMessage, AppContext context) {
 		string oldName = file.BaseName();
 		string newName = oldName;
 		int position = 0;
@@ -130,7 +130,7 @@ public sealed class InsertTextAction : OptionsBase {
 		return new InsertEditor(this, context, listView);
 	}
 
-	public override bool ResetSettings() {
+	public override bool ResetDefaults() {
 		// Also writes the defaults to the INI file at once.
 		Text(string.Empty);
 		Offset(1);
@@ -145,9 +145,9 @@ public sealed class InsertTextAction : OptionsBase {
 	public override bool LoadSettings() {
 		string value = string.Empty;
 
-		IniFile ini = new IniFile(bpq());
+		IniFile ini = new IniFile(GetTypeName());
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959949493));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959949493));
 
 		try {
 			// This reverses the substitution made in SaveSettings. The first Replace must run
@@ -158,7 +158,7 @@ public sealed class InsertTextAction : OptionsBase {
 			Text(string.Empty);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959949478));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959949478));
 
 		try {
 			Offset(int.Parse(value));
@@ -167,7 +167,7 @@ public sealed class InsertTextAction : OptionsBase {
 			Offset(1);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959949397));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959949397));
 
 		try {
 			// The enum cast accepts any integer, so only a non-numeric value falls back to Left.
@@ -177,7 +177,7 @@ public sealed class InsertTextAction : OptionsBase {
 			Anchor(CommonTypes.TrimSide.Left);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959949382));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959949382));
 
 		try {
 			Overwrite(bool.Parse(value));
@@ -190,20 +190,20 @@ public sealed class InsertTextAction : OptionsBase {
 	}
 
 	public override bool SaveSettings() {
-		IniFile ini = new IniFile(bpq());
+		IniFile ini = new IniFile(GetTypeName());
 
-		ini.WriteValue(er(), ResourceStrings.wk(-959949493), string.Format(ResourceStrings.wk(-959915680), Text().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
-		ini.WriteValue(er(), ResourceStrings.wk(-959949478), string.Format(ResourceStrings.wk(-959915680), Offset()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959949397), string.Format(ResourceStrings.wk(-959915680), (int)Anchor()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959949382), string.Format(ResourceStrings.wk(-959915680), Overwrite()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959949493), string.Format(ResourceStrings.wk(-959915680), Text().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959949478), string.Format(ResourceStrings.wk(-959915680), Offset()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959949397), string.Format(ResourceStrings.wk(-959915680), (int)Anchor()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959949382), string.Format(ResourceStrings.wk(-959915680), Overwrite()));
 
 		return true;
 	}
 
-	public override string Describe() {
+	public override string Serialize() {
 		string description = string.Empty;
 
-		description = base.Describe();
+		description = base.Serialize();
 
 		string format = ResourceStrings.wk(-959949418);
 
@@ -212,7 +212,7 @@ public sealed class InsertTextAction : OptionsBase {
 		return description;
 	}
 
-	public override void ParseSettings(string settings) {
+	public override void Deserialize(string settings) {
 		int first = 0;
 
 		// RemoveEmptyEntries drops blank fields, so a blank field shifts later ones down. This
@@ -220,7 +220,7 @@ public sealed class InsertTextAction : OptionsBase {
 		// propagates out of this method.
 		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.RemoveEmptyEntries);
 
-		base.ParseSettings(settings);
+		base.Deserialize(settings);
 
 		// Raw operation data.
 		first = 2;

@@ -31,3 +31,17 @@ internal sealed partial class IntegerPair
         this.first = this.second = 0;        
     } // public IntegerPair cons
 } // class IntegerPair
+
+internal sealed partial class IntegerPair
+{
+    // Puts the smaller value first.
+    private static void Arrange(ref int first, ref int second)
+    {
+        if (first > second)
+        {
+            int value = first;
+            first = second;
+            second = value;
+        }
+    }
+}

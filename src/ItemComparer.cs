@@ -21,33 +21,33 @@ public sealed partial class ItemComparer : IComparer
         // StrCmpLogicalW orders embedded numbers by value, so "track2" sorts before "track10".
         switch (sortMode) {
             case CommonTypes.SortMode.Type:
-                result = StrCmpLogicalW(CommonTypes.ahl(((AudioFile)x).bqc()), CommonTypes.ahl(((AudioFile)y).bqc()));
+                result = StrCmpLogicalW(CommonTypes.MediaKindName(((AudioFile)x).Status()), CommonTypes.MediaKindName(((AudioFile)y).Status()));
                 break;
             case CommonTypes.SortMode.NewName:
-                result = StrCmpLogicalW(((AudioFile)x).sx(), ((AudioFile)y).sx());
+                result = StrCmpLogicalW(((AudioFile)x).Directory(), ((AudioFile)y).Directory());
                 break;
             case CommonTypes.SortMode.ListedNewName:
                 try {
                     // The listed modes look up each item's entry in the context list and compare
                     // those entries instead. If the lookup or cast fails, the result stays 0 and
                     // the pair is treated as equal.
-                    int first = appContext.brw(((AudioFile)x).su());
-                    int second = appContext.brw(((AudioFile)y).su());
+                    int first = appContext.IndexOfFile(((AudioFile)x).FullPath());
+                    int second = appContext.IndexOfFile(((AudioFile)y).FullPath());
 
-                    result = StrCmpLogicalW(((AudioFile)appContext.bsn()[first]).sx(), ((AudioFile)appContext.bsn()[second]).sx());
+                    result = StrCmpLogicalW(((AudioFile)appContext.GetOriginalFiles()[first]).Directory(), ((AudioFile)appContext.GetOriginalFiles()[second]).Directory());
                 }
                 catch (System.Exception) {
                 }
                 break;
             default:
-                result = StrCmpLogicalW(((AudioFile)x).bqa(), ((AudioFile)y).bqa());
+                result = StrCmpLogicalW(((AudioFile)x).DisplayName(), ((AudioFile)y).DisplayName());
                 break;
             case CommonTypes.SortMode.ListedName:
                 try {
-                    int first = appContext.brw(((AudioFile)x).su());
-                    int second = appContext.brw(((AudioFile)y).su());
+                    int first = appContext.IndexOfFile(((AudioFile)x).FullPath());
+                    int second = appContext.IndexOfFile(((AudioFile)y).FullPath());
 
-                    result = StrCmpLogicalW(((AudioFile)appContext.bsn()[first]).bqa(), ((AudioFile)appContext.bsn()[second]).bqa());
+                    result = StrCmpLogicalW(((AudioFile)appContext.GetOriginalFiles()[first]).DisplayName(), ((AudioFile)appContext.GetOriginalFiles()[second]).DisplayName());
                 }
                 catch (System.Exception) {
                 }
@@ -63,6 +63,8 @@ public sealed partial class ItemComparer : IComparer
 
     [DllImport("shlwapi.dll", CharSet = CharSet.Unicode, ExactSpelling = true)]
     private static extern int StrCmpLogicalW(string psz1, string psz2);
+
+    public enum SortDirection { Ascending, Descending }
 
     // Private Objects
 

@@ -21,10 +21,10 @@ public sealed class NumberingRule : OptionsBase
 	{
 		// File Renaming
 		SetKind(CommonTypes.EntryKind.Numbering);
-		SetDisplayName("File Renaming");
-		SetKey("frename");
-		SetIsActive(true);
-		SetConfigFile(objConfigFile);
+		SetCaption("File Renaming");
+		SetSection("frename");
+		SetEnabled(true);
+		SetTypeName(objConfigFile);
 		LoadSettings();
 	}//end-sub
 
@@ -33,31 +33,31 @@ public sealed class NumberingRule : OptionsBase
 	/// Changed and Unchanged. On any exception strMod receives the message and Unchanged is
 	/// returned.
 	/// </summary>
-	public override CommonTypes.ApplyResult ApplyRule(AudioFile SongData, int intCount, bool boolPreview, ref int intCounter, ref int intWidth, ref string[] strCustVar, ref string strMod, AppContext objMain)
+	public override CommonTypes.ApplyResult Apply(AudioFile SongData, int intCount, bool boolPreview, ref int intCounter, ref int intWidth, ref string[] strCustVar, ref string strMod, AppContext objMain)
 	{
-		string sNewFile = SongData.GetFileNameNE();
+		string sNewFile = SongData.BaseName();
 		string sTmp = sNewFile;
 
 		try
 		{
 			if (intWidth == -1)
-			{ intWidth = 1;	if (GetPaddingMode() == CommonTypes.PaddingMode.Fixed) { intWidth = GetPaddingWidth();	} if (GetPaddingMode() == CommonTypes.PaddingMode.Auto) { if (GetNumberingStyle() == CommonTypes.NumberingStyle.Numeric) { intWidth = ((intCounter*GetStep()) + GetStartNumber()).ToString().Length; } if (GetNumberingStyle() == CommonTypes.NumberingStyle.Alphabetic) { intWidth = CommonTypes.ToLetters((intCounter*GetStep()) + GetStartNumber()).Length; } }
+			{ intWidth = 1;	if (GetPaddingMode() == CommonTypes.PaddingMode.Fixed) { intWidth = GetPaddingWidth();	} if (GetPaddingMode() == CommonTypes.PaddingMode.Auto) { if (GetNumberingStyle() == CommonTypes.NumberingStyle.Numeric) { intWidth = ((intCounter*GetStep()) + GetStartNumber()).ToString().Length; } if (GetNumberingStyle() == CommonTypes.NumberingStyle.Alphabetic) { intWidth = CommonTypes.ToColumnLetters((intCounter*GetStep()) + GetStartNumber()).Length; } }
 				// The counter is reset only after the width has been worked out, because the Auto
 				// branch reads the counter's value from before the reset.
 				intCounter = GetStartNumber();
 			}
 
 			if (GetNumberingStyle() == CommonTypes.NumberingStyle.Numeric) { sTmp = intCounter.ToString();	}
-			if (GetNumberingStyle() == CommonTypes.NumberingStyle.Alphabetic) { sTmp = CommonTypes.ToLetters(intCounter); }
-			if (GetPaddingMode() != CommonTypes.PaddingMode.None)	{ sTmp = CommonTypes.PadNumber(sTmp, intWidth); }
+			if (GetNumberingStyle() == CommonTypes.NumberingStyle.Alphabetic) { sTmp = CommonTypes.ToColumnLetters(intCounter); }
+			if (GetPaddingMode() != CommonTypes.PaddingMode.None)	{ sTmp = CommonTypes.PadLeftTo(sTmp, intWidth); }
 			// The step is added after the current value has been formatted, so the first file gets
 			// the start number itself.
 			intCounter = intCounter + GetStep();
 			sTmp = GetPrefix() + sTmp + GetSuffix();
 			// Variables are expanded after the prefix and suffix are attached, so variables
 			// written in either are filled in as well.
-			sTmp = CommonTypes.ExpandVariables(sTmp, SongData, null, intCount, objMain);
-			SongData.SetNewFileNameNE(sTmp);
+			sTmp = CommonTypes.ExpandSliceTokens(sTmp, SongData, null, intCount, objMain);
+			SongData.BaseName(sTmp);
 		}
 		catch(Exception Exp)
 		{ strMod = Exp.Message; return CommonTypes.ApplyResult.Unchanged; }
@@ -90,27 +90,27 @@ public sealed class NumberingRule : OptionsBase
 	{
 		string sTmp = string.Empty;
 
-		IniFile objDB = new IniFile(GetConfigFile());
+		IniFile objDB = new IniFile(GetTypeName());
 
-		sTmp = objDB.RetrieveDef(GetKey(), "_Start");
+		sTmp = objDB.ReadValue(GetSection(), "_Start");
 		// Each value falls back to its default on its own when it is missing or cannot be parsed.
 		// The other values are still loaded.
 		try { SetStartNumber(int.Parse(sTmp)); } catch (Exception Exp) { SetStartNumber(1); }
-		sTmp = objDB.RetrieveDef(GetKey(), "_Inc");
+		sTmp = objDB.ReadValue(GetSection(), "_Inc");
 		try { SetStep(int.Parse(sTmp)); } catch (Exception Exp) { SetStep(1); }
-		sTmp = objDB.RetrieveDef(GetKey(), "_Indent");
+		sTmp = objDB.ReadValue(GetSection(), "_Indent");
 		try { SetPaddingWidth(int.Parse(sTmp)); } catch (Exception Exp) { SetPaddingWidth(1); }
-		sTmp = objDB.RetrieveDef(GetKey(), "_Type");
+		sTmp = objDB.ReadValue(GetSection(), "_Type");
 		try { SetNumberingStyle((CommonTypes.NumberingStyle)int.Parse(sTmp)); } catch (Exception Exp) { SetNumberingStyle(CommonTypes.NumberingStyle.Numeric); }
-		sTmp = objDB.RetrieveDef(GetKey(), "_Lead");
+		sTmp = objDB.ReadValue(GetSection(), "_Lead");
 		try { SetPaddingMode((CommonTypes.PaddingMode)int.Parse(sTmp)); } catch (Exception Exp) { SetPaddingMode(CommonTypes.PaddingMode.Auto); }
-		sTmp = objDB.RetrieveDef(GetKey(), "_Pre");
+		sTmp = objDB.ReadValue(GetSection(), "_Pre");
 		// Plain backslashes are stripped before the escape sequence is turned back into "\", so
 		// the two Replace calls must run in this order.
 		try { SetPrefix(sTmp.Replace("\\", string.Empty).Replace("َ\\:","\\")); } catch (Exception Exp) { SetPrefix(string.Empty); }
-		sTmp = objDB.RetrieveDef(GetKey(), "_Post");
+		sTmp = objDB.ReadValue(GetSection(), "_Post");
 		try { SetSuffix(sTmp.Replace("\\", string.Empty).Replace("َ\\:","\\")); } catch (Exception Exp) { SetSuffix(""); }
-		sTmp = objDB.RetrieveDef(GetKey(), "_Valid");
+		sTmp = objDB.ReadValue(GetSection(), "_Valid");
 		try { SetIsEnabled(bool.Parse(sTmp)); } catch (Exception Exp) { SetIsEnabled(false); }
 		return true;
 
@@ -118,17 +118,17 @@ public sealed class NumberingRule : OptionsBase
 	
 	public override bool SaveSettings()
 	{
-		IniFile objDB = new IniFile(GetConfigFile());
-		objDB.StoreDef(GetKey(), "_Start", string.Format("{0}", GetStartNumber()));
-		objDB.StoreDef(GetKey(), "_Inc", string.Format("{0}", GetStep()));
-		objDB.StoreDef(GetKey(), "_Indent", string.Format("{0}", GetPaddingWidth()));
-		objDB.StoreDef(GetKey(), "_Type", string.Format("{0}", (int)GetNumberingStyle()));
-		objDB.StoreDef(GetKey(), "_Lead", string.Format("{0}", (int)GetPaddingMode()));
+		IniFile objDB = new IniFile(GetTypeName());
+		objDB.WriteValue(GetSection(), "_Start", string.Format("{0}", GetStartNumber()));
+		objDB.WriteValue(GetSection(), "_Inc", string.Format("{0}", GetStep()));
+		objDB.WriteValue(GetSection(), "_Indent", string.Format("{0}", GetPaddingWidth()));
+		objDB.WriteValue(GetSection(), "_Type", string.Format("{0}", (int)GetNumberingStyle()));
+		objDB.WriteValue(GetSection(), "_Lead", string.Format("{0}", (int)GetPaddingMode()));
 		// Backslashes are replaced with an escape sequence before storing, and LoadSettings
 		// reverses the escape when reading the value back.
-		objDB.StoreDef(GetKey(), "_Pre", string.Format("{0}", GetPrefix().Replace("\\", "َ\\:")));
-		objDB.StoreDef(GetKey(), "_Post", string.Format("{0}", GetSuffix().Replace("\\", "َ\\:")));
-		objDB.StoreDef(GetKey(), "_Valid", string.Format("{0}", GetIsEnabled()));
+		objDB.WriteValue(GetSection(), "_Pre", string.Format("{0}", GetPrefix().Replace("\\", "َ\\:")));
+		objDB.WriteValue(GetSection(), "_Post", string.Format("{0}", GetSuffix().Replace("\\", "َ\\:")));
+		objDB.WriteValue(GetSection(), "_Valid", string.Format("{0}", GetIsEnabled()));
 		return true;
 
 	}//end-sub
@@ -137,9 +137,9 @@ public sealed class NumberingRule : OptionsBase
 	{
 		string sTmp = string.Empty;
 		sTmp = base.Serialize();
-		// Fields follow the base text after "##" and are separated by "§". Their order must match
-		// the indexes that Deserialize reads.
-		sTmp = String.Format("{0}##{1}§{2}§{3}§{4}§{5}§{6}§{7}§{8}", sTmp, GetStartNumber(), GetStep(), GetPaddingWidth(), (int)GetNumberingStyle(), (int)GetPaddingMode(), GetPrefix().Replace("\\", "َ\\:"), GetSuffix().Replace("\\", "َ\\:"), GetIsEnabled());
+		// Fields follow the base text, each after a "§". Their order must match the indexes that
+		// Deserialize reads.
+		sTmp = String.Format("{0}§{1}§{2}§{3}§{4}§{5}§{6}§{7}§{8}", sTmp, GetStartNumber(), GetStep(), GetPaddingWidth(), (int)GetNumberingStyle(), (int)GetPaddingMode(), GetPrefix().Replace("\\", "َ\\:"), GetSuffix().Replace("\\", "َ\\:"), GetIsEnabled());
 		return sTmp;
 
 	}//end-sub

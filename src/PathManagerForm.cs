@@ -312,7 +312,7 @@ public sealed class PathManagerForm : System.Windows.Forms.Form
         }
 
         // Answering No leaves the preset in place; only Yes goes on to delete.
-        if (XtraMessageBox.Show("Are you sure you want to delete the mapping '" + (string)maText.SelectedItem + "'?", _mForm.GetConfig().GetAppTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
+        if (XtraMessageBox.Show("Are you sure you want to delete the mapping '" + (string)maText.SelectedItem + "'?", _mForm.GetConfig().GetProgramName(), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
         {
             return;
         }

@@ -303,9 +303,9 @@ public sealed class ProfileSelectionForm : System.Windows.Forms.Form
         foreach (Edition objItem in ((SearchResult)DirList[dirBox.SelectedIndex]).GetEditions())
         {
             ListViewItem lItem = new ListViewItem();
-            lItem.Text = objItem.Idx().ToString();
-            lItem.SubItems.Add(objItem.Name());
-            lItem.SubItems.Add(objItem.Ext());
+            lItem.Text = objItem.GetNumber().ToString();
+            lItem.SubItems.Add(objItem.GetName());
+            lItem.SubItems.Add(objItem.GetDate());
             dirView.Items.Add(lItem);
         }
     }

@@ -12,16 +12,16 @@ internal static class Program
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
 
-		AppContext objMain = new AppContext(Application.ExecutablePath, Application.UserAppDataPath);
+		AppContext objMain = new AppContext(Application.ExecutablePath, Application.UserAppDataPath + @"\");
 		// The config is loaded before the skin is applied because the skin name is read from that
 		// config.
-		objMain.LoadConfig(objMain.GetSettings().GetConfigPath());
-		DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle(objMain.GetSettings().GetSkinName());
+		objMain.LoadConfig(objMain.GetConfig().GetConfigFilename());
+		DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle(objMain.GetConfig().GetGuiSkinName());
 
-		// The window opens with arguments only when HandleCommandLine returns true; without
+		// The window opens with arguments only when ParseCommandLine returns true; without
 		// arguments it always opens.
 		if (args.GetUpperBound(0) >= 0)
-		{ if (objMain.HandleCommandLine(Environment.CommandLine)) { Application.Run(new frmMain(objMain)); } }
+		{ if (objMain.ParseCommandLine(Environment.CommandLine)) { Application.Run(new frmMain(objMain)); } }
 		else
 		{ Application.Run(new frmMain(objMain)); }
 	

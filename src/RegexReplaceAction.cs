@@ -20,17 +20,17 @@ public sealed class RegexReplaceAction : OptionsBase {
 	#region [] Constructors
 
 	public RegexReplaceAction(string name) {
-		ep(CommonTypes.EntryKind.RegexReplace);
-		eq(ResourceStrings.wk(-959927798));
-		er(ResourceStrings.wk(-959951875));
-		ep(true);
-		en(name);
+		SetKind(CommonTypes.EntryKind.RegexReplace);
+		SetCaption(ResourceStrings.wk(-959927798));
+		SetSection(ResourceStrings.wk(-959951875));
+		SetEnabled(true);
+		SetTypeName(name);
 		LoadSettings();
 	}
 	#endregion
 
 	#region [] Methods
-	public override CommonTypes.ApplyResult ApplyRegexReplace(AudioFile file, int index, bool lastOperation, ref int firstCounter, ref int secondCounter, ref string[] messages, ref string errorMessage, AppContext context) {
+	public override CommonTypes.ApplyResult Apply(AudioFile file, int index, bool lastOperation, ref int firstCounter, ref int secondCounter, ref string[] messages, ref string errorMessage, AppContext context) {
 		string oldName = file.BaseName();
 		string newName = oldName;
 
@@ -59,7 +59,7 @@ public sealed class RegexReplaceAction : OptionsBase {
 		return new RegexEditor(this, context, listView);
 	}
 
-	public override bool ResetSettings() {
+	public override bool ResetDefaults() {
 		// Also writes the default to the INI file at once.
 		Pattern(ResourceStrings.wk(-959935080));
 
@@ -71,13 +71,13 @@ public sealed class RegexReplaceAction : OptionsBase {
 	public override bool LoadSettings() {
 		string value = string.Empty;
 
-		IniFile ini = new IniFile(bpq());
+		IniFile ini = new IniFile(GetTypeName());
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959944114));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959944114));
 
 		try {
 			// Trimmed, so leading and trailing whitespace in the pattern is never kept.
-			// ParseSettings trims the same way.
+			// Deserialize trims the same way.
 			Pattern(value.Trim());
 		}
 		catch(Exception) {
@@ -88,29 +88,29 @@ public sealed class RegexReplaceAction : OptionsBase {
 	}
 
 	public override bool SaveSettings() {
-		IniFile ini = new IniFile(bpq());
+		IniFile ini = new IniFile(GetTypeName());
 
-		ini.WriteValue(er(), ResourceStrings.wk(-959944114), string.Format(ResourceStrings.wk(-959915680), Pattern()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959944114), string.Format(ResourceStrings.wk(-959915680), Pattern()));
 
 		return true;
 	}
 
-	public override string Describe() {
+	public override string Serialize() {
 		string description = string.Empty;
 
-		description = base.Describe();
+		description = base.Serialize();
 
 		description = string.Format(ResourceStrings.wk(-959944098), description, Pattern());
 
 		return description;
 	}
 
-	public override void ParseSettings(string settings) {
+	public override void Deserialize(string settings) {
 		int first = 0;
 
 		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.RemoveEmptyEntries);
 
-		base.ParseSettings(settings);
+		base.Deserialize(settings);
 
 		// Raw operation data.
 		first = 2;

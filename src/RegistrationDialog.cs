@@ -142,7 +142,7 @@ public sealed class RegistrationDialog : System.Windows.Forms.Form
 		this.btnOK.ToolTipController = this.toolTipController1;
 		this.btnOK.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
 		this.btnOK.ToolTipTitle = "OK";
-		this.btnOK.Click += new System.EventHandler(this.btnReview_Click);
+		this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 		// 
 		// btnCancel
 		// 
@@ -169,7 +169,7 @@ public sealed class RegistrationDialog : System.Windows.Forms.Form
 		this.btnReview.ToolTipController = this.toolTipController1;
 		this.btnReview.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
 		this.btnReview.ToolTipTitle = "About";
-		this.btnReview.Click += new System.EventHandler(this.btnOK_Click);
+		this.btnReview.Click += new System.EventHandler(this.btnReview_Click);
 		// 
 		// txtOldStr
 		// 
@@ -202,7 +202,7 @@ public sealed class RegistrationDialog : System.Windows.Forms.Form
 		// 
 		// RegistrationDialog
 		// 
-		this.AcceptButton = this.btnReview;
+		this.AcceptButton = this.btnOK;
 		this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 		this.CancelButton = this.btnCancel;
 		this.ClientSize = new System.Drawing.Size(296, 256);
@@ -245,7 +245,7 @@ public sealed class RegistrationDialog : System.Windows.Forms.Form
 		// The emptiness check runs before trimming, so input made only of spaces gets past it.
 		if (txtOldStr.Text.Length == 0 || txtNewStr.Text.Length == 0)
 		{
-			DevExpress.XtraEditors.XtraMessageBox.Show("Please fill out both the Old String and New String.", p_clsMain.GetSettings().GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+			DevExpress.XtraEditors.XtraMessageBox.Show("Please fill out both the Old String and New String.", p_clsMain.GetConfig().GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			return;
 		}
 
@@ -273,18 +273,18 @@ public sealed class RegistrationDialog : System.Windows.Forms.Form
 		}
 		sNew = sTmp;
 
-		// The config is reloaded only after a successful Register, so the new settings take effect
-		// before the dialog closes with OK.
-		if (p_clsMain.Register(sOld, sNew) == true)
+		// The config is saved only after a successful ActivateLicense, so the registration it
+		// stored is kept before the dialog closes with OK.
+		if (p_clsMain.ActivateLicense(sOld, sNew) == true)
 		{
-			p_clsMain.LoadConfig(p_clsMain.GetSettings().GetConfigPath());
-			DevExpress.XtraEditors.XtraMessageBox.Show("Config updated successfully.", p_clsMain.GetSettings().GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+			p_clsMain.ApplyConfigPath(p_clsMain.GetConfig().GetConfigFilename());
+			DevExpress.XtraEditors.XtraMessageBox.Show("Config updated successfully.", p_clsMain.GetConfig().GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			DialogResult = DialogResult.OK;
 			this.Close();
 		}
 		else
 		{
-			DevExpress.XtraEditors.XtraMessageBox.Show("Could NOT update config!\r\nCheck Old String and try again.", p_clsMain.GetSettings().GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+			DevExpress.XtraEditors.XtraMessageBox.Show("Could NOT update config!\r\nCheck Old String and try again.", p_clsMain.GetConfig().GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 		}
 
 	}

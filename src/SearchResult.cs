@@ -170,3 +170,8 @@ public sealed class SearchResult {
         editions = value;
     }
 }
+
+// The catalogue's media formats and availability states, in the order SearchResult parses them.
+public enum MediaFormat { const0, const1, const2, const3, const4, const5, const6, const7, const8, const9, const10 }
+
+public enum Availability { const0, const1, const2 }

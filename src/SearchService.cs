@@ -257,23 +257,23 @@ public sealed class SearchService {
                                     editionNumber = 1;
                                     foreach (System.Xml.XmlNode editionNode in editionNodes) {
                                         edition = new Edition();
-                                        edition.vf(result.GetCode());
-                                        edition.vg(result.GetTitle());
-                                        edition.vf(editionNumber);
+                                        edition.SetCode(result.GetCode());
+                                        edition.SetTitle(result.GetTitle());
+                                        edition.SetNumber(editionNumber);
 
                                         editionNumber++;
 
                                         item = editionNode.Attributes.GetNamedItem(ResourceStrings.wk(-959953532));
-                                        if (item != null) { edition.ve(item.Value); }
+                                        if (item != null) { edition.SetName(item.Value); }
 
                                         item = editionNode.SelectSingleNode(ResourceStrings.wk(-959948264), namespaces);
-                                        if (item != null && item.FirstChild != null) { edition.vh(item.FirstChild.Value); }
+                                        if (item != null && item.FirstChild != null) { edition.SetDate(item.FirstChild.Value); }
 
                                         item = editionNode.SelectSingleNode(ResourceStrings.wk(-959948169), namespaces);
                                         if (item != null && item.FirstChild != null) {
                                             // A year that cannot be parsed becomes 0. A missing
                                             // year keeps whatever the Edition constructor set.
-                                            try { edition.ve(int.Parse(item.FirstChild.Value)); } catch (Exception) { edition.ve(0); }
+                                            try { edition.SetYear(int.Parse(item.FirstChild.Value)); } catch (Exception) { edition.SetYear(0); }
                                         }
 
                                         result.GetEditions().Add(edition);
@@ -326,32 +326,32 @@ public sealed class SearchService {
             details = new BookDetails();
 
             item = node.Attributes.GetNamedItem(ResourceStrings.wk(-959953532));
-            if (item != null) { details.ob(item.Value); }
+            if (item != null) { details.SetCode(item.Value); }
 
             item = node.SelectSingleNode(ResourceStrings.wk(-959948003), namespaces);
-            if (item != null && item.FirstChild != null) { details.oc(item.FirstChild.Value); }
+            if (item != null && item.FirstChild != null) { details.SetTitle(item.FirstChild.Value); }
 
             item = node.SelectSingleNode(ResourceStrings.wk(-959947923), namespaces);
-            if (item != null && item.FirstChild != null) { details.od(item.FirstChild.Value); }
+            if (item != null && item.FirstChild != null) { details.SetAuthor(item.FirstChild.Value); }
 
             item = node.SelectSingleNode(ResourceStrings.wk(-959947912), namespaces);
             if (item != null) {
                 System.Xml.XmlNode attribute = item.Attributes.GetNamedItem(ResourceStrings.wk(-959947949));
-                if (attribute != null) { details.of(attribute.Value); }
+                if (attribute != null) { details.SetFormat(attribute.Value); }
 
                 attribute = item.Attributes.GetNamedItem(ResourceStrings.wk(-959947865));
-                if (attribute != null) { details.og(attribute.Value); }
+                if (attribute != null) { details.SetAvailability(attribute.Value); }
             }
 
             item = node.SelectSingleNode(ResourceStrings.wk(-959947859), namespaces);
             if (item != null && item.FirstChild != null) {
-                details.oh(item.FirstChild.Value);
+                details.SetSummary(item.FirstChild.Value);
             }
 
             item = node.Attributes.GetNamedItem(ResourceStrings.wk(-959953599));
             if (item != null) {
                 // A rating that cannot be parsed is stored as 0.
-                try { details.ob(int.Parse(item.Value)); } catch (Exception) { details.ob(0); }
+                try { details.SetRating(int.Parse(item.Value)); } catch (Exception) { details.SetRating(0); }
             }
         }
 

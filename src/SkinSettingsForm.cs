@@ -71,16 +71,16 @@ public sealed class SkinSettingsForm : System.Windows.Forms.Form
 		}
 		// Runs after the list is filled, so a stored name that matches no installed skin selects
 		// nothing, and Save then stores whatever SelectedItem holds.
-		cboTheme.SelectedItem = _Class._ProgramData.ThemeCurrent;
+		cboTheme.SelectedItem = _Class.GetConfig().GetGuiSkinName();
 		
 		//Checkboxes
-		cbxShowTooltips.Checked = _Class._ProgramData.ShowToolTip;
-		cbxSaveBackup.Checked = _Class._ProgramData.SaveBackup;
-		cbxKeepModificationDates.Checked = _Class._ProgramData.KeepModificationDates;
-		cbxCheckForUpdates.Checked = _Class._ProgramData.CheckForUpdates;
+		cbxShowTooltips.Checked = _Class.GetConfig().GetShowHelpBubbleTips();
+		cbxSaveBackup.Checked = _Class.GetConfig().GetShowShellContextInWindows();
+		cbxKeepModificationDates.Checked = _Class.GetConfig().GetModifyVideoMusicTags();
+		cbxCheckForUpdates.Checked = _Class.GetConfig().GetScanSubfolders();
 
 		//Startup action
-		if (!_Class._ProgramData.SkipStartup)
+		if (!_Class.GetConfig().GetAddFolders())
 		{
 			// The radio order matches the designer items: 0 shows the start screen and 1 skips it.
 			radioStartup.SelectedIndex = 0;
@@ -96,15 +96,15 @@ public sealed class SkinSettingsForm : System.Windows.Forms.Form
 	//-------------------------------------------------------------------------------
 	private void frmAbout_Save(object sender, System.EventArgs e)
 	{
-		// Holds the previous SaveBackup value, not a theme flag; the restart notice and SetStatus
-		// below fire only when the backup setting has changed.
-		bool _themeChange = _Class._ProgramData.SaveBackup;
+		// Holds the previous ShowShellContextInWindows value, not a theme flag; the restart notice
+		// and RestartApplication below fire only when that setting has changed.
+		bool _themeChange = _Class.GetConfig().GetShowShellContextInWindows();
 		// Takes SelectedItem as a string because only skin names are added to the list.
-		_Class._ProgramData.ThemeCurrent = (string)cboTheme.SelectedItem;
-		_Class._ProgramData.SaveBackup = cbxSaveBackup.Checked;
-		_Class._ProgramData.ShowToolTip = cbxShowTooltips.Checked;
-		_Class._ProgramData.KeepModificationDates = cbxKeepModificationDates.Checked;
-		_Class._ProgramData.CheckForUpdates = cbxCheckForUpdates.Checked;
+		_Class.GetConfig().SetGuiSkinName((string)cboTheme.SelectedItem);
+		_Class.GetConfig().SetShowShellContextInWindows(cbxSaveBackup.Checked);
+		_Class.GetConfig().SetShowHelpBubbleTips(cbxShowTooltips.Checked);
+		_Class.GetConfig().SetModifyVideoMusicTags(cbxKeepModificationDates.Checked);
+		_Class.GetConfig().SetScanSubfolders(cbxCheckForUpdates.Checked);
 
 		// Index 0 is "Show Screen" and 1 is "Skip Screen"; any other index, including -1 when
 		// nothing is picked, falls back to showing the screen.
@@ -112,30 +112,30 @@ public sealed class SkinSettingsForm : System.Windows.Forms.Form
 		{
 			case 0:
 			default:
-				_Class._ProgramData.SkipStartup = false;
+				_Class.GetConfig().SetAddFolders(false);
 				break;
 			
 			case 1:
-				_Class._ProgramData.SkipStartup = true;
+				_Class.GetConfig().SetAddFolders(true);
 				break;
 		}
 		// Saves only after every field has been copied from the controls, so the stored defaults
 		// include all of this dialog's changes.
-		_Class.SaveDefaults(_Class._ProgramData.RecentList);
+		_Class.ApplyConfigPath(_Class.GetConfig().GetConfigFilename());
 		
 
-		if (_themeChange != _Class._ProgramData.SaveBackup)
+		if (_themeChange != _Class.GetConfig().GetShowShellContextInWindows())
 		{
-			// Passes the new SaveBackup state to SetStatus.
-			if (_Class._ProgramData.SaveBackup)
+			// Passes the new ShowShellContextInWindows state to RestartApplication.
+			if (_Class.GetConfig().GetShowShellContextInWindows())
 			{
-				_Class.SetStatus(true);
+				_Class.RestartApplication(true);
 			}
 			else
 			{
-				_Class.SetStatus(false);
+				_Class.RestartApplication(false);
 			}
-			XtraMessageBox.Show("Some changes will only\rtake affect on restarting.", _Class._ProgramData.ProgramTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			XtraMessageBox.Show("Some changes will only\rtake affect on restarting.", _Class.GetConfig().GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 
@@ -151,9 +151,9 @@ public sealed class SkinSettingsForm : System.Windows.Forms.Form
 	{
 		try
 		{
-			// Opens WebSiteURL with the shell's default handler; any failure is ignored, so
+			// Opens InstallationUrl with the shell's default handler; any failure is ignored, so
 			// nothing is shown if the link cannot be opened.
-			System.Diagnostics.Process.Start(_Class._ProgramData.WebSiteURL);
+			System.Diagnostics.Process.Start(_Class.GetConfig().GetInstallationUrl());
 		}
 		catch (Exception)
 		{
@@ -175,9 +175,9 @@ public sealed class SkinSettingsForm : System.Windows.Forms.Form
 	//-------------------------------------------------------------------------------
 	private void btnCancel_Click(object sender, System.EventArgs e)
 	{
-		// Restores the skin stored in ThemeCurrent, undoing any preview from the combo box, since
+		// Restores the skin stored in GuiSkinName, undoing any preview from the combo box, since
 		// closing without saving would otherwise leave the new skin active.
-		UserLookAndFeel.Default.SetSkinStyle(_Class._ProgramData.ThemeCurrent);
+		UserLookAndFeel.Default.SetSkinStyle(_Class.GetConfig().GetGuiSkinName());
 		DialogResult = DialogResult.Cancel;
 		this.Close();
 	}

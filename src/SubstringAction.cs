@@ -23,11 +23,11 @@ public sealed class SubstringAction : OptionsBase {
 	#region [] Constructors
 
 	public SubstringAction(string name) {
-		ep(CommonTypes.EntryKind.Substring);
-		eq(ResourceStrings.wk(-959931816));
-		er(ResourceStrings.wk(-959952834));
-		ep(true);
-		en(name);
+		SetKind(CommonTypes.EntryKind.Substring);
+		SetCaption(ResourceStrings.wk(-959931816));
+		SetSection(ResourceStrings.wk(-959952834));
+		SetEnabled(true);
+		SetTypeName(name);
 		LoadSettings();
 	}
 	#endregion
@@ -37,7 +37,7 @@ public sealed class SubstringAction : OptionsBase {
 	/// "abcdefghij" with the defaults (1 to 5, both Left) becomes "abcde". Failures set
 	/// errorMessage and return Unchanged.
 	/// </summary>
-	public override CommonTypes.ApplyResult ApplySubstring(AudioFile file, int index, bool lastOperation, ref int firstCounter, ref int secondCounter, ref string[] messages, ref string errorMessage, AppContext context) {
+	public override CommonTypes.ApplyResult Apply(AudioFile file, int index, bool lastOperation, ref int firstCounter, ref int secondCounter, ref string[] messages, ref string errorMessage, AppContext context) {
 		string oldName = file.BaseName();
 		string newName = oldName;
 		int start = 0;
@@ -126,7 +126,7 @@ public sealed class SubstringAction : OptionsBase {
 		return new SubstringEditor(this, context, listView);
 	}
 
-	public override bool ResetSettings() {
+	public override bool ResetDefaults() {
 		// Also writes the defaults to the INI file at once.
 		SelectStart(1);
 		SelectEnd(5);
@@ -141,10 +141,10 @@ public sealed class SubstringAction : OptionsBase {
 	public override bool LoadSettings() {
 		string value = string.Empty;
 
-		IniFile ini = new IniFile(bpq());
+		IniFile ini = new IniFile(GetTypeName());
 
 		// Uses the same key names as DeleteRangeAction.
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959949334));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959949334));
 
 		try {
 			SelectStart(Int32.Parse(value));
@@ -153,7 +153,7 @@ public sealed class SubstringAction : OptionsBase {
 			SelectStart(1);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959949370));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959949370));
 
 		try {
 			SelectEnd(Int32.Parse(value));
@@ -162,7 +162,7 @@ public sealed class SubstringAction : OptionsBase {
 			SelectEnd(5);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959949356));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959949356));
 
 		try {
 			SelectStartMode((CommonTypes.TrimSide)Int32.Parse(value));
@@ -171,7 +171,7 @@ public sealed class SubstringAction : OptionsBase {
 			SelectStartMode(CommonTypes.TrimSide.Left);
 		}
 
-		value = ini.ReadValue(er(), ResourceStrings.wk(-959944156));
+		value = ini.ReadValue(GetSection(), ResourceStrings.wk(-959944156));
 
 		try {
 			SelectEndMode((CommonTypes.TrimSide)Int32.Parse(value));
@@ -184,20 +184,20 @@ public sealed class SubstringAction : OptionsBase {
 	}
 
 	public override bool SaveSettings() {
-		IniFile ini = new IniFile(bpq());
+		IniFile ini = new IniFile(GetTypeName());
 
-		ini.WriteValue(er(), ResourceStrings.wk(-959949334), string.Format(ResourceStrings.wk(-959915680), SelectStart()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959949370), string.Format(ResourceStrings.wk(-959915680), SelectEnd()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959949356), string.Format(ResourceStrings.wk(-959915680), (int)SelectStartMode()));
-		ini.WriteValue(er(), ResourceStrings.wk(-959944156), string.Format(ResourceStrings.wk(-959915680), (int)SelectEndMode()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959949334), string.Format(ResourceStrings.wk(-959915680), SelectStart()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959949370), string.Format(ResourceStrings.wk(-959915680), SelectEnd()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959949356), string.Format(ResourceStrings.wk(-959915680), (int)SelectStartMode()));
+		ini.WriteValue(GetSection(), ResourceStrings.wk(-959944156), string.Format(ResourceStrings.wk(-959915680), (int)SelectEndMode()));
 
 		return true;
 	}
 
-	public override string Describe() {
+	public override string Serialize() {
 		string description = string.Empty;
 
-		description = base.Describe();
+		description = base.Serialize();
 
 		string format = ResourceStrings.wk(-959907051);
 
@@ -206,14 +206,14 @@ public sealed class SubstringAction : OptionsBase {
 		return description;
 	}
 
-	public override void ParseSettings(string settings) {
+	public override void Deserialize(string settings) {
 		int first = 0;
 
 		// Blank fields are dropped and data starts at index 2. With fewer than six fields,
 		// IndexOutOfRangeException propagates out of this method.
 		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.RemoveEmptyEntries);
 
-		base.ParseSettings(settings);
+		base.Deserialize(settings);
 
 		// Raw operation data.
 		first = 2;

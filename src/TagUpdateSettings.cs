@@ -40,11 +40,11 @@ public sealed class TagUpdateSettings : OptionsBase
     /// <param name="_readableKeyName">The readable key name of this operation.</param>
     public TagUpdateSettings(string _readableKeyName)
     {
-        ep(CommonTypes.EntryKind.TAG_UPDATE);
-        eq(ResourceStrings.wk(-959927904));
-        er(ResourceStrings.wk(-959952806));
-        ep(true);
-        en(_readableKeyName);
+        SetKind(CommonTypes.EntryKind.TAG_UPDATE);
+        SetCaption(ResourceStrings.wk(-959927904));
+        SetSection(ResourceStrings.wk(-959952806));
+        SetEnabled(true);
+        SetTypeName(_readableKeyName);
         LoadSettings();
     }
     #endregion
@@ -62,7 +62,7 @@ public sealed class TagUpdateSettings : OptionsBase
     /// <param name="ErrorMessage">Returns any error messages that could appear</param>
     /// <param name="owner">The owner of this operation.</param>
     /// <returns>The result status of the operation.</returns>
-    public override CommonTypes.ApplyResult Transform(AudioFile file, int count, bool preview, ref int correctingFactor, ref int countCorrection, ref string[] invalidPathChars, ref string ErrorMessage, AppContext owner)
+    public override CommonTypes.ApplyResult Apply(AudioFile file, int count, bool preview, ref int correctingFactor, ref int countCorrection, ref string[] invalidPathChars, ref string ErrorMessage, AppContext owner)
     {
         // Set some initial values.
         bool updateSuccess = false;
@@ -71,28 +71,28 @@ public sealed class TagUpdateSettings : OptionsBase
         int tempTrackNum = 0;
 
         // Make sure the operation is appropriate for the current file type.
-        if (file.bqc() != CommonTypes.ItemType.FOLDER) {
+        if (file.Status() != CommonTypes.ItemType.Folder) {
             try {
-                if (file.bqo()) {
+                if (file.IsTemporary()) {
                     // This gate stays true unless the file passes the tag-type check and none of
                     // the tag options apply, in which case no field below is written.
                     updated2 = true;
 
                     #region Tag Types
-                    if (file.bqk()) {
+                    if (file.IsArchive()) {
                         // By C# precedence this reads as (prefer && has Id3v1) || ((prefer && has
                         // Id3v2) || write either format). A file with neither tag type is only
                         // updated when a write option is set.
-                        if (GetPreferExistingTags() && (file.bqi() & TagLib.TagTypes.Id3v1) == TagLib.TagTypes.Id3v1 || (GetPreferExistingTags() && (file.bqi() & TagLib.TagTypes.Id3v2) == TagLib.TagTypes.Id3v2 || (GetWriteId3v2() || GetWriteApeTags()))) {
+                        if (GetPreferExistingTags() && (file.TagTypes() & TagLib.TagTypes.Id3v1) == TagLib.TagTypes.Id3v1 || (GetPreferExistingTags() && (file.TagTypes() & TagLib.TagTypes.Id3v2) == TagLib.TagTypes.Id3v2 || (GetWriteId3v2() || GetWriteApeTags()))) {
                             // Each write option adds its tag type only when it is missing, and
                             // adding one counts as a change even if no field differs.
-                            if (GetWriteId3v2() && (file.bqi() & TagLib.TagTypes.Id3v1) != TagLib.TagTypes.Id3v1) {
-                                file.st(file.bqi() | TagLib.TagTypes.Id3v1);
+                            if (GetWriteId3v2() && (file.TagTypes() & TagLib.TagTypes.Id3v1) != TagLib.TagTypes.Id3v1) {
+                                file.TagTypes(file.TagTypes() | TagLib.TagTypes.Id3v1);
                                 updateSuccess = true;
                             }
 
-                            if (GetWriteApeTags() && (file.bqi() & TagLib.TagTypes.Id3v2) != TagLib.TagTypes.Id3v2) {
-                                file.st(file.bqi() | TagLib.TagTypes.Id3v2);
+                            if (GetWriteApeTags() && (file.TagTypes() & TagLib.TagTypes.Id3v2) != TagLib.TagTypes.Id3v2) {
+                                file.TagTypes(file.TagTypes() | TagLib.TagTypes.Id3v2);
                                 updateSuccess = true;
                             }
                         } else {
@@ -124,8 +124,8 @@ public sealed class TagUpdateSettings : OptionsBase
                                 tempTrackNum = GetTrackNumberStart();
                             }
 
-                            if (file.tg().CompareTo(tempTrackNum) != 0) {
-                                file.tf(tempTrackNum);
+                            if (file.Popularity().CompareTo(tempTrackNum) != 0) {
+                                file.Popularity(tempTrackNum);
                                 updateSuccess = true;
                             }
                         }
@@ -135,12 +135,12 @@ public sealed class TagUpdateSettings : OptionsBase
                         if (GetUpdatePerformers()) {
                             // The format is expanded per file, with count as the file's position,
                             // so it may contain placeholders that refer to the file itself.
-                            temp = CommonTypes.ahm(GetPerformersFormat(), file, (SearchResult)null, count, owner);
+                            temp = CommonTypes.ExpandSliceTokens(GetPerformersFormat(), file, (SearchResult)null, count, owner);
 
                             // Only the first performer is compared. Any existing list is replaced
                             // by one entry holding the expanded text.
-                            if (file.bqn()[0] == null || file.bqn()[0].CompareTo(temp) != 0) {
-                                file.su(new string[] { temp });
+                            if (file.Composers()[0] == null || file.Composers()[0].CompareTo(temp) != 0) {
+                                file.Composers(new string[] { temp });
                                 updateSuccess = true;
                             }
                         }
@@ -148,12 +148,12 @@ public sealed class TagUpdateSettings : OptionsBase
 
                         #region Title
                         if (GetUpdateTitle()) {
-                            temp = CommonTypes.ahm(GetTitleFormat(), file, (SearchResult)null, count, owner);
+                            temp = CommonTypes.ExpandSliceTokens(GetTitleFormat(), file, (SearchResult)null, count, owner);
 
                             // The comparison is culture-aware CompareTo; a null current value
-                            // would throw and be caught below as NO_CHANGE.
-                            if (file.brd().CompareTo(temp) != 0) {
-                                file.tg(temp);
+                            // would throw and be caught below as Unchanged.
+                            if (file.Conductor().CompareTo(temp) != 0) {
+                                file.Conductor(temp);
                                 updateSuccess = true;
                             }
                         }
@@ -161,10 +161,10 @@ public sealed class TagUpdateSettings : OptionsBase
 
                         #region Album
                         if (GetUpdateAlbum()) {
-                            temp = CommonTypes.ahm(GetAlbumFormat(), file, (SearchResult)null, count, owner);
+                            temp = CommonTypes.ExpandSliceTokens(GetAlbumFormat(), file, (SearchResult)null, count, owner);
 
-                            if (file.brc().CompareTo(temp) != 0) {
-                                file.tf(temp);
+                            if (file.Grouping().CompareTo(temp) != 0) {
+                                file.Grouping(temp);
                                 updateSuccess = true;
                             }
                         }
@@ -174,8 +174,8 @@ public sealed class TagUpdateSettings : OptionsBase
                         if (GetUpdateYear()) {
                             // The year is a fixed value with no expansion, so every file gets the
                             // same one.
-                            if (file.th().CompareTo(GetYearValue()) != 0) {
-                                file.tg(GetYearValue());
+                            if (file.Priority().CompareTo(GetYearValue()) != 0) {
+                                file.Priority(GetYearValue());
                                 updateSuccess = true;
                             }
                         }
@@ -185,8 +185,8 @@ public sealed class TagUpdateSettings : OptionsBase
                         if (GetUpdateGenres()) {
                             // The genre is written as given, without expansion, and replaces all
                             // existing genres with a single entry.
-                            if (file.bqj()[0] == null || file.bqj()[0].CompareTo(GetGenreValue()) != 0) {
-                                file.st(new string[] { GetGenreValue() });
+                            if (file.Performers()[0] == null || file.Performers()[0].CompareTo(GetGenreValue()) != 0) {
+                                file.Performers(new string[] { GetGenreValue() });
                                 updateSuccess = true;
                             }
                         }
@@ -194,10 +194,10 @@ public sealed class TagUpdateSettings : OptionsBase
 
                         #region Comment
                         if (GetUpdateComment()) {
-                            temp = CommonTypes.ahm(GetCommentFormat(), file, (SearchResult)null, count, owner);
+                            temp = CommonTypes.ExpandSliceTokens(GetCommentFormat(), file, (SearchResult)null, count, owner);
 
-                            if (file.brb().CompareTo(temp) != 0) {
-                                file.te(temp);
+                            if (file.Lyrics().CompareTo(temp) != 0) {
+                                file.Lyrics(temp);
                                 updateSuccess = true;
                             }
                         }
@@ -206,16 +206,16 @@ public sealed class TagUpdateSettings : OptionsBase
                 }
             } catch (Exception e) {
                 ErrorMessage = e.Message;
-                return CommonTypes.ApplyResult.NO_CHANGE;
+                return CommonTypes.ApplyResult.Unchanged;
             }
         }
 
         // Return an appropriate result code.
         if (!updateSuccess) {
-            return CommonTypes.ApplyResult.NO_CHANGE;
+            return CommonTypes.ApplyResult.Unchanged;
         }
 
-        return CommonTypes.ApplyResult.OK;
+        return CommonTypes.ApplyResult.Changed;
     }
 
     /// <summary>
@@ -224,7 +224,7 @@ public sealed class TagUpdateSettings : OptionsBase
     /// <param name="_parent">The context that owns this operation</param>
     /// <param name="_previewControl">The ListView that shows the results of updating with this operation</param>
     /// <returns>The control to display options to configure this operation</returns>
-    public override Control CreateOptionsControl(AppContext _parent, System.Windows.Forms.ListView _previewControl)
+    public override Control CreateEditor(AppContext _parent, System.Windows.Forms.ListView _previewControl)
     {
         return new bv(this, _parent, _previewControl);
     }
@@ -235,7 +235,7 @@ public sealed class TagUpdateSettings : OptionsBase
     /// Sets default settings in an operation.
     /// </summary>
     /// <returns>True if the operation succeeds.</returns>
-    public override bool ResetToDefaults()
+    public override bool ResetDefaults()
     {
         SetWriteId3v2(false);
         SetWriteApeTags(false);
@@ -273,13 +273,13 @@ public sealed class TagUpdateSettings : OptionsBase
     public override bool LoadSettings()
     {
         string tempString = string.Empty;
-        IniFile ini = new IniFile(bpq());
+        IniFile ini = new IniFile(GetTypeName());
 
         #region Tag Types
         // The three tag options are read in this order on purpose. A true write option clears
         // prefer-existing, but prefer-existing is read last, so when all three are stored as true,
         // prefer-existing wins and both write options end up off.
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948588));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948588));
 
         try {
             SetWriteId3v2(bool.Parse(tempString));
@@ -291,7 +291,7 @@ public sealed class TagUpdateSettings : OptionsBase
             SetWriteId3v2(false);
         }
 
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948511));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948511));
 
         try {
             SetWriteApeTags(bool.Parse(tempString));
@@ -303,7 +303,7 @@ public sealed class TagUpdateSettings : OptionsBase
             SetWriteApeTags(false);
         }
 
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948482));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948482));
 
         try {
             SetPreferExistingTags(bool.Parse(tempString));
@@ -320,7 +320,7 @@ public sealed class TagUpdateSettings : OptionsBase
         #endregion
 
         #region Track Number
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948522));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948522));
 
         try {
             SetUpdateTrackNumber(bool.Parse(tempString));
@@ -328,7 +328,7 @@ public sealed class TagUpdateSettings : OptionsBase
             SetUpdateTrackNumber(false);
         }
 
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948447));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948447));
 
         try {
             SetAutoIncrementTrack(bool.Parse(tempString));
@@ -336,7 +336,7 @@ public sealed class TagUpdateSettings : OptionsBase
             SetAutoIncrementTrack(true);
         }
 
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948478));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948478));
 
         try {
             SetTrackNumberStart(int.Parse(tempString));
@@ -346,7 +346,7 @@ public sealed class TagUpdateSettings : OptionsBase
         #endregion
 
         #region Performers
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948453));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948453));
 
         try {
             SetUpdatePerformers(bool.Parse(tempString));
@@ -354,7 +354,7 @@ public sealed class TagUpdateSettings : OptionsBase
             SetUpdatePerformers(false);
         }
 
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948373));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948373));
 
         try {
             // This reverses the escaping done in SaveSettings. Stray copies of the first marker
@@ -367,7 +367,7 @@ public sealed class TagUpdateSettings : OptionsBase
         #endregion
 
         #region Title
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948358));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948358));
 
         try {
             SetUpdateTitle(bool.Parse(tempString));
@@ -375,7 +375,7 @@ public sealed class TagUpdateSettings : OptionsBase
             SetUpdateTitle(false);
         }
 
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948405));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948405));
 
         try {
             SetTitleFormat(tempString.Replace(ResourceStrings.wk(-959915539), string.Empty).Replace(ResourceStrings.wk(-959915531), ResourceStrings.wk(-959915539)));
@@ -385,7 +385,7 @@ public sealed class TagUpdateSettings : OptionsBase
         #endregion
 
         #region Album
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948389));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948389));
 
         try {
             SetUpdateAlbum(bool.Parse(tempString));
@@ -393,7 +393,7 @@ public sealed class TagUpdateSettings : OptionsBase
             SetUpdateAlbum(false);
         }
 
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948308));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948308));
 
         try {
             SetAlbumFormat(tempString.Replace(ResourceStrings.wk(-959915539), string.Empty).Replace(ResourceStrings.wk(-959915531), ResourceStrings.wk(-959915539)));
@@ -403,7 +403,7 @@ public sealed class TagUpdateSettings : OptionsBase
         #endregion
 
         #region Year
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948292));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948292));
 
         try {
             SetUpdateYear(bool.Parse(tempString));
@@ -411,7 +411,7 @@ public sealed class TagUpdateSettings : OptionsBase
             SetUpdateYear(false);
         }
 
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948338));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948338));
 
         try {
             // A missing or non-numeric year falls back to the current year at load time, not to
@@ -423,7 +423,7 @@ public sealed class TagUpdateSettings : OptionsBase
         #endregion
 
         #region Genre
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948322));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948322));
 
         try {
             SetUpdateGenres(bool.Parse(tempString));
@@ -431,7 +431,7 @@ public sealed class TagUpdateSettings : OptionsBase
             SetUpdateGenres(false);
         }
 
-        tempString = ini.bly(er(), ResourceStrings.wk(-959947217));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959947217));
 
         try {
             SetGenreValue(tempString.Replace(ResourceStrings.wk(-959915539), string.Empty).Replace(ResourceStrings.wk(-959915531), ResourceStrings.wk(-959915539)));
@@ -441,7 +441,7 @@ public sealed class TagUpdateSettings : OptionsBase
         #endregion
 
         #region Comment
-        tempString = ini.bly(er(), ResourceStrings.wk(-959947201));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959947201));
 
         try {
             SetUpdateComment(bool.Parse(tempString));
@@ -449,7 +449,7 @@ public sealed class TagUpdateSettings : OptionsBase
             SetUpdateComment(false);
         }
 
-        tempString = ini.bly(er(), ResourceStrings.wk(-959947250));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959947250));
 
         try {
             SetCommentFormat(tempString.Replace(ResourceStrings.wk(-959915539), string.Empty).Replace(ResourceStrings.wk(-959915531), ResourceStrings.wk(-959915539)));
@@ -466,29 +466,29 @@ public sealed class TagUpdateSettings : OptionsBase
     /// </summary>
     public override bool SaveSettings()
     {
-        IniFile ini = new IniFile(bpq());
+        IniFile ini = new IniFile(GetTypeName());
 
         // Booleans are formatted with their standard text, "True" or "False", which bool.Parse
         // reads back in LoadSettings. Text fields are escaped with the marker pair reversed on
         // load.
-        ini.bly(er(), ResourceStrings.wk(-959948588), string.Format(ResourceStrings.wk(-959915680), GetWriteId3v2()));
-        ini.bly(er(), ResourceStrings.wk(-959948511), string.Format(ResourceStrings.wk(-959915680), GetWriteApeTags()));
-        ini.bly(er(), ResourceStrings.wk(-959948482), string.Format(ResourceStrings.wk(-959915680), GetPreferExistingTags()));
-        ini.bly(er(), ResourceStrings.wk(-959948522), string.Format(ResourceStrings.wk(-959915680), GetUpdateTrackNumber()));
-        ini.bly(er(), ResourceStrings.wk(-959948447), string.Format(ResourceStrings.wk(-959915680), GetAutoIncrementTrack()));
-        ini.bly(er(), ResourceStrings.wk(-959948478), string.Format(ResourceStrings.wk(-959915680), GetTrackNumberStart()));
-        ini.bly(er(), ResourceStrings.wk(-959948453), string.Format(ResourceStrings.wk(-959915680), GetUpdatePerformers()));
-        ini.bly(er(), ResourceStrings.wk(-959948373), string.Format(ResourceStrings.wk(-959915680), GetPerformersFormat().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
-        ini.bly(er(), ResourceStrings.wk(-959948358), string.Format(ResourceStrings.wk(-959915680), GetUpdateTitle()));
-        ini.bly(er(), ResourceStrings.wk(-959948405), string.Format(ResourceStrings.wk(-959915680), GetTitleFormat().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
-        ini.bly(er(), ResourceStrings.wk(-959948389), string.Format(ResourceStrings.wk(-959915680), GetUpdateAlbum()));
-        ini.bly(er(), ResourceStrings.wk(-959948308), string.Format(ResourceStrings.wk(-959915680), GetAlbumFormat().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
-        ini.bly(er(), ResourceStrings.wk(-959948292), string.Format(ResourceStrings.wk(-959915680), GetUpdateYear()));
-        ini.bly(er(), ResourceStrings.wk(-959948338), string.Format(ResourceStrings.wk(-959915680), GetYearValue()));
-        ini.bly(er(), ResourceStrings.wk(-959948322), string.Format(ResourceStrings.wk(-959915680), GetUpdateGenres()));
-        ini.bly(er(), ResourceStrings.wk(-959947217), string.Format(ResourceStrings.wk(-959915680), GetGenreValue().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
-        ini.bly(er(), ResourceStrings.wk(-959947201), string.Format(ResourceStrings.wk(-959915680), GetUpdateComment()));
-        ini.bly(er(), ResourceStrings.wk(-959947250), string.Format(ResourceStrings.wk(-959915680), GetCommentFormat().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948588), string.Format(ResourceStrings.wk(-959915680), GetWriteId3v2()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948511), string.Format(ResourceStrings.wk(-959915680), GetWriteApeTags()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948482), string.Format(ResourceStrings.wk(-959915680), GetPreferExistingTags()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948522), string.Format(ResourceStrings.wk(-959915680), GetUpdateTrackNumber()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948447), string.Format(ResourceStrings.wk(-959915680), GetAutoIncrementTrack()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948478), string.Format(ResourceStrings.wk(-959915680), GetTrackNumberStart()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948453), string.Format(ResourceStrings.wk(-959915680), GetUpdatePerformers()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948373), string.Format(ResourceStrings.wk(-959915680), GetPerformersFormat().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948358), string.Format(ResourceStrings.wk(-959915680), GetUpdateTitle()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948405), string.Format(ResourceStrings.wk(-959915680), GetTitleFormat().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948389), string.Format(ResourceStrings.wk(-959915680), GetUpdateAlbum()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948308), string.Format(ResourceStrings.wk(-959915680), GetAlbumFormat().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948292), string.Format(ResourceStrings.wk(-959915680), GetUpdateYear()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948338), string.Format(ResourceStrings.wk(-959915680), GetYearValue()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948322), string.Format(ResourceStrings.wk(-959915680), GetUpdateGenres()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959947217), string.Format(ResourceStrings.wk(-959915680), GetGenreValue().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959947201), string.Format(ResourceStrings.wk(-959915680), GetUpdateComment()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959947250), string.Format(ResourceStrings.wk(-959915680), GetCommentFormat().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
 
         return true;
     }

@@ -26,11 +26,11 @@ public sealed class TextCaseConverter : OptionsBase
     /// <param name="_readableKeyName">The readable key name of this operation.</param>
     public TextCaseConverter(string _readableKeyName)
     {
-        ep(CommonTypes.EntryKind.TAG_CAPITALIZE);
-        eq(ResourceStrings.wk(-959928186));
-        er(ResourceStrings.wk(-959952712));
-        ep(true);
-        en(_readableKeyName);
+        SetKind(CommonTypes.EntryKind.TAG_CAPITALIZE);
+        SetCaption(ResourceStrings.wk(-959928186));
+        SetSection(ResourceStrings.wk(-959952712));
+        SetEnabled(true);
+        SetTypeName(_readableKeyName);
         LoadSettings();
     }
     #endregion
@@ -48,7 +48,7 @@ public sealed class TextCaseConverter : OptionsBase
     /// <param name="ErrorMessage">Returns any error messages that could appear</param>
     /// <param name="owner">The owner of this operation.</param>
     /// <returns>The result status of the operation.</returns>
-    public override CommonTypes.ApplyResult Transform(AudioFile file, int count, bool preview, ref int correctingFactor, ref int countCorrection, ref string[] invalidPathChars, ref string ErrorMessage, AppContext owner)
+    public override CommonTypes.ApplyResult Apply(AudioFile file, int count, bool preview, ref int correctingFactor, ref int countCorrection, ref string[] invalidPathChars, ref string ErrorMessage, AppContext owner)
     {
         // result keeps the field as read so the end of the method can tell whether the chosen mode
         // changed anything.
@@ -69,21 +69,21 @@ public sealed class TextCaseConverter : OptionsBase
 
         switch (type) {
             case CommonTypes.TextFormat.ARTIST:
-                result = file.sw();
+                result = file.Composers()[0];
                 s = result;
                 break;
             case CommonTypes.TextFormat.ALBUM:
-                result = file.sy();
+                result = file.Grouping();
                 s = result;
                 break;
             case CommonTypes.TextFormat.TITLE:
-                result = file.bqa();
+                result = file.Conductor();
                 s = result;
                 break;
         }
 
         // Any exception in a mode, such as indexing s[0] when the field is empty, is caught and
-        // reported as NO_CHANGE with its message, and nothing is written back.
+        // reported as Unchanged with its message, and nothing is written back.
         try {
             CommonTypes.bf options = GetCaseMode();
 
@@ -122,10 +122,10 @@ public sealed class TextCaseConverter : OptionsBase
                             temp = temp + s[i].ToString().ToLower();
                             // CommonTypes.ahl decides from the current character whether the next
                             // letter is capitalised.
-                            capNext = CommonTypes.ahl(s[i]);
+                            capNext = CommonTypes.IsAllowedChar(s[i]);
                         } else if (char.IsLetter(s[i])) {
                             temp = temp + s[i].ToString().ToUpper();
-                            capNext = CommonTypes.ahl(s[i]);
+                            capNext = CommonTypes.IsAllowedChar(s[i]);
                         } else {
                             // A non-letter met while capNext is true is copied unchanged and
                             // leaves capNext set, so the next letter is still capitalised.
@@ -196,7 +196,7 @@ public sealed class TextCaseConverter : OptionsBase
 
                     // The overload of CommonTypes.ahl that takes a char array turns the edited
                     // array back into the string.
-                    s = CommonTypes.ahl(cArray);
+                    s = CommonTypes.FromCharArray(cArray);
                     break;
 
                 // Unlike FIRST_WORD, nothing is lowercased and the first character keeps its case.
@@ -221,28 +221,28 @@ public sealed class TextCaseConverter : OptionsBase
             // settings changed in between.
             switch (GetTargetField()) {
                 case CommonTypes.TextFormat.ARTIST:
-                    file.sv(s);
+                    file.Composers(new string[] { s });
                     break;
                 case CommonTypes.TextFormat.ALBUM:
-                    file.sx(s);
+                    file.Grouping(s);
                     break;
                 case CommonTypes.TextFormat.TITLE:
-                    file.st(s);
+                    file.Conductor(s);
                     break;
             }
 
         } catch (Exception e) {
             ErrorMessage = e.Message;
-            return CommonTypes.ApplyResult.NO_CHANGE;
+            return CommonTypes.ApplyResult.Unchanged;
         }
 
-        // A change in case alone still counts as a change. An unchanged string gives NO_CHANGE
+        // A change in case alone still counts as a change. An unchanged string gives Unchanged
         // even though it was written back.
         if (result.CompareTo(s) == 0) {
-            return CommonTypes.ApplyResult.NO_CHANGE;
+            return CommonTypes.ApplyResult.Unchanged;
         }
 
-        return CommonTypes.ApplyResult.OK;
+        return CommonTypes.ApplyResult.Changed;
     }
 
     /// <summary>
@@ -251,7 +251,7 @@ public sealed class TextCaseConverter : OptionsBase
     /// <param name="_parent">The context that owns this operation</param>
     /// <param name="_previewControl">The ListView that shows the results of updating with this operation</param>
     /// <returns>The control to display options to configure this operation</returns>
-    public override Control CreateOptionsControl(AppContext _parent, System.Windows.Forms.ListView _previewControl)
+    public override Control CreateEditor(AppContext _parent, System.Windows.Forms.ListView _previewControl)
     {
         return new bt(this, _parent, _previewControl);
     }
@@ -263,7 +263,7 @@ public sealed class TextCaseConverter : OptionsBase
     /// Sets default settings in an operation.
     /// </summary>
     /// <returns>True if the operation succeeds.</returns>
-    public override bool ResetToDefaults()
+    public override bool ResetDefaults()
     {
         SetCaseMode(CommonTypes.bf.FIRST_WORD);
         // These defaults must match the fallbacks in LoadSettings and Deserialize so that a
@@ -284,14 +284,14 @@ public sealed class TextCaseConverter : OptionsBase
     public override bool LoadSettings()
     {
         string tempString = string.Empty;
-        IniFile ini = new IniFile(bpq());
+        IniFile ini = new IniFile(GetTypeName());
 
         #region Case Mode
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948615));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948615));
 
         try {
             // A value that is not a number falls back to FIRST_WORD. A number outside the enum is
-            // kept and then handled by the default case in Transform.
+            // kept and then handled by the default case in Apply.
             SetCaseMode((CommonTypes.bf)int.Parse(tempString));
         } catch (Exception) {
             SetCaseMode(CommonTypes.bf.FIRST_WORD);
@@ -299,7 +299,7 @@ public sealed class TextCaseConverter : OptionsBase
         #endregion
 
         #region Characters to Cap After
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948653));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948653));
 
         try {
             // This reverses the escaping done in SaveSettings. Stray copies of the first marker
@@ -312,7 +312,7 @@ public sealed class TextCaseConverter : OptionsBase
         #endregion
 
         #region Target Field
-        tempString = ini.bly(er(), ResourceStrings.wk(-959948563));
+        tempString = ini.ReadValue(GetSection(), ResourceStrings.wk(-959948563));
 
         try {
             SetTargetField((CommonTypes.TextFormat)int.Parse(tempString));
@@ -329,13 +329,13 @@ public sealed class TextCaseConverter : OptionsBase
     /// </summary>
     public override bool SaveSettings()
     {
-        IniFile ini = new IniFile(bpq());
+        IniFile ini = new IniFile(GetTypeName());
 
         // The values are stored as numbers, so renumbering the enums changes the meaning of saved
         // settings.
-        ini.bly(er(), ResourceStrings.wk(-959948615), string.Format(ResourceStrings.wk(-959915680), (int)GetCaseMode()));
-        ini.bly(er(), ResourceStrings.wk(-959948653), string.Format(ResourceStrings.wk(-959915680), GetWordSeparators().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
-        ini.bly(er(), ResourceStrings.wk(-959948563), string.Format(ResourceStrings.wk(-959915680), (int)GetTargetField()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948615), string.Format(ResourceStrings.wk(-959915680), (int)GetCaseMode()));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948653), string.Format(ResourceStrings.wk(-959915680), GetWordSeparators().Replace(ResourceStrings.wk(-959915539), ResourceStrings.wk(-959915531))));
+        ini.WriteValue(GetSection(), ResourceStrings.wk(-959948563), string.Format(ResourceStrings.wk(-959915680), (int)GetTargetField()));
 
         return true;
     }

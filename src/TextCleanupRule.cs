@@ -8,12 +8,12 @@ public sealed class TextCleanupRule : OptionsBase
 {
 	public TextCleanupRule(string text)
 	{
-		ep(CommonTypes.EntryKind.Trim);
-		eq("TrimReplace");
-		er("Trim and replace");
-		ep(true);
-		en(text);
-		// Runs after the setup calls because er() supplies the INI section it reads.
+		SetKind(CommonTypes.EntryKind.TextCleanup);
+		SetCaption("Trim and replace");
+		SetSection("TrimReplace");
+		SetEnabled(true);
+		SetTypeName(text);
+		// Runs after the setup calls because GetSection() supplies the INI section it reads.
 		LoadSettings();
 	}
 	public override CommonTypes.ApplyResult Apply(AudioFile file, int currentIndex, bool actual, ref int checkedItems, ref int executedItems, ref string[] affectedItems, ref string errorMessage, AppContext callingObject)
@@ -60,11 +60,11 @@ public sealed class TextCleanupRule : OptionsBase
 		catch (Exception ex)
 		{
 			errorMessage = ex.Message;
-			return CommonTypes.ApplyResult.None;
+			return CommonTypes.ApplyResult.Unchanged;
 		}
 		if (text.CompareTo(text2) == 0)
 		{
-			return CommonTypes.ApplyResult.None;
+			return CommonTypes.ApplyResult.Unchanged;
 		}
 		return CommonTypes.ApplyResult.Changed;
 	}
@@ -91,8 +91,8 @@ public sealed class TextCleanupRule : OptionsBase
 	public override bool LoadSettings()
 	{
 		string value = string.Empty;
-		IniFile val = new IniFile(bpq());
-		value = val.ReadValue(er(), "TrimRemoveSpaces");
+		IniFile val = new IniFile(GetTypeName());
+		value = val.ReadValue(GetSection(), "TrimRemoveSpaces");
 		try
 		{
 			this.removeAllWhitespace = bool.Parse(value);
@@ -101,7 +101,7 @@ public sealed class TextCleanupRule : OptionsBase
 		{
 			this.removeAllWhitespace = false;
 		}
-		value = val.ReadValue(er(), "TrimTrim");
+		value = val.ReadValue(GetSection(), "TrimTrim");
 		try
 		{
 			this.useRegex = bool.Parse(value);
@@ -110,7 +110,7 @@ public sealed class TextCleanupRule : OptionsBase
 		{
 			this.useRegex = false;
 		}
-		value = val.ReadValue(er(), "TrimTrimMultipleWhitespaces");
+		value = val.ReadValue(GetSection(), "TrimTrimMultipleWhitespaces");
 		try
 		{
 			this.trimEnds = bool.Parse(value);
@@ -119,7 +119,7 @@ public sealed class TextCleanupRule : OptionsBase
 		{
 			this.trimEnds = true;
 		}
-		value = val.ReadValue(er(), "TrimTrimType");
+		value = val.ReadValue(GetSection(), "TrimTrimType");
 		try
 		{
 			// The cast accepts any integer, and undefined values hit Apply's default branch, which
@@ -134,21 +134,21 @@ public sealed class TextCleanupRule : OptionsBase
 	}
 	public override bool SaveSettings()
 	{
-		IniFile obj = new IniFile(bpq());
-		obj.WriteValue(er(), "TrimRemoveSpaces", string.Format(ResourceStrings.wk(-959915680), this.removeAllWhitespace));
-		obj.WriteValue(er(), "TrimTrim", string.Format(ResourceStrings.wk(-959915680), this.useRegex));
-		obj.WriteValue(er(), "TrimTrimMultipleWhitespaces", string.Format(ResourceStrings.wk(-959915680), this.trimEnds));
+		IniFile obj = new IniFile(GetTypeName());
+		obj.WriteValue(GetSection(), "TrimRemoveSpaces", string.Format(ResourceStrings.wk(-959915680), this.removeAllWhitespace));
+		obj.WriteValue(GetSection(), "TrimTrim", string.Format(ResourceStrings.wk(-959915680), this.useRegex));
+		obj.WriteValue(GetSection(), "TrimTrimMultipleWhitespaces", string.Format(ResourceStrings.wk(-959915680), this.trimEnds));
 		// Stored as an integer so LoadSettings' int.Parse can read it back.
-		obj.WriteValue(er(), "TrimTrimType", string.Format(ResourceStrings.wk(-959915680), (int)this.trimSide));
+		obj.WriteValue(GetSection(), "TrimTrimType", string.Format(ResourceStrings.wk(-959915680), (int)this.trimSide));
 		return true;
 	}
 	public override string Serialize()
 	{
 		string text = base.Serialize();
-		// Field order after the base text must match ParseSerialized's reads from index 2.
-		return string.Format("{0}|{1}|{2}|{3}|{4}", text, this.removeAllWhitespace, this.useRegex, this.trimEnds, (int)this.trimSide);
+		// Field order after the base text must match Deserialize's reads from index 2.
+		return string.Format("{0}§{1}§{2}§{3}§{4}", text, this.removeAllWhitespace, this.useRegex, this.trimEnds, (int)this.trimSide);
 	}
-	public override void ParseSerialized(string input)
+	public override void Deserialize(string input)
 	{
 		int num = 0;
 		// RemoveEmptyEntries drops empty pieces, shifting later indices.
@@ -156,7 +156,7 @@ public sealed class TextCleanupRule : OptionsBase
 		{
 			'§'
 		}, StringSplitOptions.RemoveEmptyEntries);
-		base.ParseSerialized(input);
+		base.Deserialize(input);
 		num = 2;
 		if (array[num] != null)
 		{

@@ -444,7 +444,7 @@ public sealed partial class TextInsertControl : UserControl
         {
             // The same insert-and-move-caret steps as the other handlers, done only for the OK
             // result.
-            this.matchField.Text = this.matchField.Text.Insert(matchField.SelectionStart, "[RequestUserInput:" + dialog.Query + "]");
+            this.matchField.Text = this.matchField.Text.Insert(matchField.SelectionStart, "[RequestUserInput:" + dialog.SelectedValue + "]");
             this.matchField.SelectionLength = 0;
             this.matchField.SelectionStart = this.matchField.Text.Length;
         }

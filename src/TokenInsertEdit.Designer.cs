@@ -953,7 +953,7 @@ public sealed class TokenInsertEdit : UserControl
         InsertDialog dialog = new InsertDialog();
         if (dialog.ShowDialog() == DialogResult.OK)
         {
-            buttonEdit.Text = buttonEdit.Text.Insert(buttonEdit.SelectionStart, ResourceStrings.wk(-959910414) + dialog.xz + ResourceStrings.wk(-959910460));
+            buttonEdit.Text = buttonEdit.Text.Insert(buttonEdit.SelectionStart, ResourceStrings.wk(-959910414) + dialog.SelectedValue + ResourceStrings.wk(-959910460));
             buttonEdit.SelectionLength = 0;
             buttonEdit.SelectionStart = buttonEdit.Text.Length;
         }

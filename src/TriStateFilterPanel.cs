@@ -101,14 +101,15 @@ public sealed class TriStateFilterPanel : UserControl {
     }
 
     /// <summary>
-    /// bsi runs before bsm is read, so VirtualListSize takes the count after the rebuild. A virtual
+    /// RunActions runs before GetFiles is read, so VirtualListSize takes the count after the rebuild. A virtual
     /// ListView has to get the new size before it repaints, or it asks for rows that no longer
-    /// exist.
+    /// exist. The changed modes are saved to the settings file first.
     /// </summary>
     private void Refresh() {
-        virtualFilesListManager.bsi();
+        fileList.SaveSettings();
+        virtualFilesListManager.RunActions();
 
-        fileListView.VirtualListSize = virtualFilesListManager.bsm().Count;
+        fileListView.VirtualListSize = virtualFilesListManager.GetFiles().Count;
         fileListView.Refresh();
     }
 

@@ -14,10 +14,10 @@ public sealed class TrimRule : OptionsBase
 	public TrimRule(string objConfigFile)
 	{
 		SetKind(CommonTypes.EntryKind.Trim);
-		SetDisplayName("Trim Characters");
-		SetKey("trim");
-		SetIsActive(true);
-		SetConfigFile(objConfigFile);
+		SetCaption("Trim Characters");
+		SetSection("trim");
+		SetEnabled(true);
+		SetTypeName(objConfigFile);
 		LoadSettings();
 	}//end-sub
 
@@ -25,9 +25,9 @@ public sealed class TrimRule : OptionsBase
 	/// Removes GetTrimCount() characters from the name, from the end when the side is End and from
 	/// the start otherwise.
 	/// </summary>
-	public override CommonTypes.ApplyResult ApplyRule(AudioFile SongData, int intCount, bool boolPreview, ref int intCounter, ref int intWidth, ref string[] strCustVar, ref string strMod, AppContext objMain)
+	public override CommonTypes.ApplyResult Apply(AudioFile SongData, int intCount, bool boolPreview, ref int intCounter, ref int intWidth, ref string[] strCustVar, ref string strMod, AppContext objMain)
 	{
-		string sNewFile = SongData.GetFileNameNE();
+		string sNewFile = SongData.BaseName();
 		string sTmp = sNewFile;
 
 		try
@@ -36,9 +36,9 @@ public sealed class TrimRule : OptionsBase
 			// throw. A negative count skips this check, so Remove throws and the catch returns
 			// Unchanged.
 			if (GetTrimCount() >= sTmp.Length) { sTmp = string.Empty; }
-			else if (GetTrimSide() == CommonTypes.TrimSide.End) { sTmp = sTmp.Remove(sTmp.Length - GetTrimCount()); }
+			else if (GetTrimSide() == CommonTypes.TrimSide.Right) { sTmp = sTmp.Remove(sTmp.Length - GetTrimCount()); }
 			else { sTmp = sTmp.Remove(0, GetTrimCount()); }
-			SongData.SetNewFileNameNE(sTmp);
+			SongData.BaseName(sTmp);
 		}
 		catch(Exception Exp)
 		{ strMod = Exp.Message; return CommonTypes.ApplyResult.Unchanged; }
@@ -53,7 +53,7 @@ public sealed class TrimRule : OptionsBase
 	public override bool ResetDefaults()
 	{
 		SetTrimCount(1);
-		SetTrimSide(CommonTypes.TrimSide.Start);
+		SetTrimSide(CommonTypes.TrimSide.Left);
 		// The defaults are saved immediately, so the config file changes as soon as the reset
 		// runs.
 		SaveSettings();
@@ -64,20 +64,20 @@ public sealed class TrimRule : OptionsBase
 	{
 		string sTmp = string.Empty;
 
-		IniFile objDB = new IniFile(GetConfigFile());
+		IniFile objDB = new IniFile(GetTypeName());
 
-		sTmp = objDB.RetrieveDef(GetKey(), "_Count");
+		sTmp = objDB.ReadValue(GetSection(), "_Count");
 		try { SetTrimCount(int.Parse(sTmp)); } catch (Exception) { SetTrimCount(1); }
-		sTmp = objDB.RetrieveDef(GetKey(), "_Side");
-		try { SetTrimSide((CommonTypes.TrimSide)int.Parse(sTmp)); } catch (Exception) { SetTrimSide(CommonTypes.TrimSide.Start); }
+		sTmp = objDB.ReadValue(GetSection(), "_Side");
+		try { SetTrimSide((CommonTypes.TrimSide)int.Parse(sTmp)); } catch (Exception) { SetTrimSide(CommonTypes.TrimSide.Left); }
 		return true;
 	}//end-sub
 
 	public override bool SaveSettings()
 	{
-		IniFile objDB = new IniFile(GetConfigFile());
-		objDB.StoreDef(GetKey(), "_Count", string.Format("{0}", GetTrimCount()));
-		objDB.StoreDef(GetKey(), "_Side", string.Format("{0}", (int)GetTrimSide()));
+		IniFile objDB = new IniFile(GetTypeName());
+		objDB.WriteValue(GetSection(), "_Count", string.Format("{0}", GetTrimCount()));
+		objDB.WriteValue(GetSection(), "_Side", string.Format("{0}", (int)GetTrimSide()));
 		return true;
 	}//end-sub
 
@@ -87,7 +87,7 @@ public sealed class TrimRule : OptionsBase
 		sTmp = base.Serialize();
 		// The count is written before the side, matching the indexes 2 and 3 that Deserialize
 		// reads.
-		sTmp = String.Format("{0}##{1}§{2}", sTmp, GetTrimCount(), (int)GetTrimSide());
+		sTmp = String.Format("{0}§{1}§{2}", sTmp, GetTrimCount(), (int)GetTrimSide());
 		return sTmp;
 	}//end-sub
 
@@ -102,7 +102,7 @@ public sealed class TrimRule : OptionsBase
 		// A count or side that fails to parse reverts to its default (1 and Start) without
 		// affecting the other.
 		if (sArr1[i] != null) { try { SetTrimCount(int.Parse(sArr1[i].Trim())); } catch (Exception) { SetTrimCount(1); } }
-		if (sArr1[i + 1] != null) { try { SetTrimSide((CommonTypes.TrimSide)int.Parse(sArr1[i + 1].Trim())); } catch (Exception) { SetTrimSide(CommonTypes.TrimSide.Start); } }
+		if (sArr1[i + 1] != null) { try { SetTrimSide((CommonTypes.TrimSide)int.Parse(sArr1[i + 1].Trim())); } catch (Exception) { SetTrimSide(CommonTypes.TrimSide.Left); } }
 	}//end-sub
 
 	//  Get Count

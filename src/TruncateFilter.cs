@@ -10,7 +10,7 @@ public sealed class TruncateFilter : OptionsBase
 
     /// <summary>
     /// The section must be set before LoadSettings runs, because loading reads its keys from
-    /// Section().
+    /// GetSection().
     /// </summary>
     public TruncateFilter( string atype )
     {
@@ -27,10 +27,10 @@ public sealed class TruncateFilter : OptionsBase
     #endregion
 
     #region overrides
-    public override CommonTypes.ApplyResult TruncateText( AudioFile file, int index, bool preview, ref int first, ref int second, 
+    public override CommonTypes.ApplyResult Apply( AudioFile file, int index, bool preview, ref int first, ref int second, 
         ref string[] values, ref string error, AppContext context )
     {
-        string thisFilename= file.GetFileName();
+        string thisFilename= file.BaseName();
         string tempFilename = thisFilename;
 
         try
@@ -56,7 +56,7 @@ public sealed class TruncateFilter : OptionsBase
 
             // The name is written back even when it did not change. The return value, not this
             // call, tells the caller whether anything was modified.
-            file.SetFileName( tempFilename );    
+            file.BaseName( tempFilename );    
 
         } 
         catch( System.Exception e )
@@ -65,13 +65,13 @@ public sealed class TruncateFilter : OptionsBase
             return CommonTypes.ApplyResult.Unchanged;
         }
 
-        // The result is Modified only when the text differs from the original name.
+        // The result is Changed only when the text differs from the original name.
         if( thisFilename.CompareTo( tempFilename ) == 0 )
         {
             return CommonTypes.ApplyResult.Unchanged;
         }
 
-        return CommonTypes.ApplyResult.Modified;
+        return CommonTypes.ApplyResult.Changed;
     }
 
     public override global::System.Windows.Forms.Control CreateEditor( AppContext context, global::System.Windows.Forms.ListView listView )
@@ -96,9 +96,9 @@ public sealed class TruncateFilter : OptionsBase
     {
         string value= string.Empty;
 
-        IniFile reg= new IniFile( this.SettingsPath() );
+        IniFile reg= new IniFile( this.GetTypeName() );
 
-        value= reg.ReadValue( this.Section(), ResourceStrings.GetString( -959914354 ) );
+        value= reg.ReadValue( this.GetSection(), ResourceStrings.GetString( -959914354 ) );
 
         try
         {
@@ -110,7 +110,7 @@ public sealed class TruncateFilter : OptionsBase
             this.SetMaxLength( 1 );
         }
 
-        value= reg.ReadValue( this.Section(), ResourceStrings.GetString( -959914342 ) );
+        value= reg.ReadValue( this.GetSection(), ResourceStrings.GetString( -959914342 ) );
         try
         {
             // The cast does not check the value, so any integer that parses is stored as a
@@ -127,13 +127,13 @@ public sealed class TruncateFilter : OptionsBase
 
     public override bool SaveSettings()
     {
-        IniFile reg= new IniFile( this.SettingsPath() );
+        IniFile reg= new IniFile( this.GetTypeName() );
         // Both values are written through the same format string that LoadSettings reads back with
         // Int32.Parse. Changing that format can break loading.
-        reg.WriteValue( this.Section(), ResourceStrings.GetString( -959914354 ), 
+        reg.WriteValue( this.GetSection(), ResourceStrings.GetString( -959914354 ), 
             String.Format( ResourceStrings.GetString( -959915680 ), this.MaxLength() ) );
 
-        reg.WriteValue( this.Section(), ResourceStrings.GetString( -959914342 ), 
+        reg.WriteValue( this.GetSection(), ResourceStrings.GetString( -959914342 ), 
             String.Format( ResourceStrings.GetString( -959915680 ), (int)this.TruncateSide() ) );
         
         return true;

@@ -10,16 +10,16 @@ public sealed class WordSplitRule : OptionsBase
 	public WordSplitRule(string objConfigFile)
 	{
 		SetKind(CommonTypes.EntryKind.WordSplit);
-		SetDisplayName("Lower Case");
-		SetKey("lowercase");
-		SetIsActive(true);
-		SetConfigFile(objConfigFile);
+		SetCaption("Lower Case");
+		SetSection("lowercase");
+		SetEnabled(true);
+		SetTypeName(objConfigFile);
 		LoadSettings();
 	}//end-sub
 
-	public override CommonTypes.ApplyResult ApplyRule(AudioFile SongData, int intCount, bool boolPreview, ref int intCounter, ref int intWidth, ref string[] strCustVar, ref string strMod, AppContext objMain)
+	public override CommonTypes.ApplyResult Apply(AudioFile SongData, int intCount, bool boolPreview, ref int intCounter, ref int intWidth, ref string[] strCustVar, ref string strMod, AppContext objMain)
 	{
-		string sNewFile = SongData.GetFileNameNE();
+		string sNewFile = SongData.BaseName();
 		string sTmp = sNewFile;
 		string sOut = string.Empty;
 
@@ -40,7 +40,7 @@ public sealed class WordSplitRule : OptionsBase
 				}
 			}
 			sTmp = sOut;
-			SongData.SetNewFileNameNE(sTmp);
+			SongData.BaseName(sTmp);
 		}
 		catch(Exception Exp)
 		{ strMod = Exp.Message; return CommonTypes.ApplyResult.Unchanged; }

@@ -41,22 +41,22 @@ public sealed class ReplaceRule : OptionsBase
         : base()
     {// ReplaceRule
         // Set the kind.
-        Kind(CommonTypes.EntryKind.Replace);
+        SetKind(CommonTypes.EntryKind.Replace);
         // Set the title.
-        Title(@"Find And Replace");
+        SetCaption(@"Find And Replace");
         // Set the category.
-        Category(@"Default");
+        SetSection(@"Default");
         // Set the apply mode.
-        ApplyMode(true);
+        SetEnabled(true);
 
         // Set the fields.
-        FilePath(path);
+        SetTypeName(path);
         LoadSettings();
     }// ReplaceRule
     #endregion
 
-    public override CommonTypes.ApplyResult ProcessDocument(AudioFile fileSystemEntry, int connectionStatus, bool operationIsRunning, ref int processed, ref int failed, ref string[] results, ref string error, AppContext os)
-    {// ProcessDocument
+    public override CommonTypes.ApplyResult Apply(AudioFile fileSystemEntry, int connectionStatus, bool operationIsRunning, ref int processed, ref int failed, ref string[] results, ref string error, AppContext os)
+    {// Apply
         // Declarations.
         string strResult = string.Empty;
         string strLine = string.Empty;
@@ -73,7 +73,7 @@ public sealed class ReplaceRule : OptionsBase
         {
             case CommonTypes.TextFormat.FileName:
                 {
-                    strLine = fileSystemEntry.Name();
+                    strLine = fileSystemEntry.BaseName();
                     break;
                 }
             case CommonTypes.TextFormat.FileExtension:
@@ -84,7 +84,7 @@ public sealed class ReplaceRule : OptionsBase
             case CommonTypes.TextFormat.FullName:
                 {
                     // include the complete path.
-                    strLine = fileSystemEntry.FullName();
+                    strLine = fileSystemEntry.FullPath();
                     break;
                 }
         }
@@ -133,10 +133,10 @@ public sealed class ReplaceRule : OptionsBase
             }
             catch(Exception ex)
             {
-                // A read or split failure reports the error and returns Continue. Rules that ran
+                // A read or split failure reports the error and returns Unchanged. Rules that ran
                 // before the failure have already written into the entry.
                 error = ex.Message;
-                return CommonTypes.ApplyResult.Continue;
+                return CommonTypes.ApplyResult.Unchanged;
             }
         }
         else
@@ -146,13 +146,13 @@ public sealed class ReplaceRule : OptionsBase
             strResult = FindAndReplace(strResult, fileSystemEntry, connectionStatus, operationIsRunning, ref processed, ref failed, ref results, ref error, os);
         }
 
-        // Continue.
+        // Unchanged.
         if(strLine.CompareTo(strResult) == 0)
-            return CommonTypes.ApplyResult.Continue;
+            return CommonTypes.ApplyResult.Unchanged;
         else
-            return CommonTypes.ApplyResult.NeedsToBeUpdated;
+            return CommonTypes.ApplyResult.Changed;
 
-    }// ProcessDocument
+    }// Apply
 
     /// <summary>
     /// Returns the input unchanged when the find text is empty, or with error set when an exception
@@ -187,7 +187,7 @@ public sealed class ReplaceRule : OptionsBase
                             result_return = result_return.Remove(index, _findAndReplaceRuleFind.Length);
 
                             // Make the description.
-                            strComp = CommonTypes.ExpandTags(_findAndReplaceRuleReplace, fileSystemEntry, (SearchResult)null, connectionStatus, os);
+                            strComp = CommonTypes.ExpandSliceTokens(_findAndReplaceRuleReplace, fileSystemEntry, (SearchResult)null, connectionStatus, os);
 
                             // Insert the string.
                             result_return = result_return.Insert(index, strComp);
@@ -208,7 +208,7 @@ public sealed class ReplaceRule : OptionsBase
                             result_return = result_return.Remove(index, _findAndReplaceRuleFind.Length);
 
                             // Make the description.
-                            strComp = CommonTypes.ExpandTags(_findAndReplaceRuleReplace, fileSystemEntry, (SearchResult)null, connectionStatus, os);
+                            strComp = CommonTypes.ExpandSliceTokens(_findAndReplaceRuleReplace, fileSystemEntry, (SearchResult)null, connectionStatus, os);
 
                             // Insert the string.
                             result_return = result_return.Insert(index, strComp);
@@ -235,7 +235,7 @@ public sealed class ReplaceRule : OptionsBase
                             regex = new Regex(_findAndReplaceRuleFind, RegexOptions.IgnoreCase);
 
                         // Match.
-                        result_return = regex.Replace(result_return, CommonTypes.ExpandTags(_findAndReplaceRuleReplace, fileSystemEntry, (SearchResult)null, connectionStatus, os), this.ReplaceLimit());
+                        result_return = regex.Replace(result_return, CommonTypes.ExpandSliceTokens(_findAndReplaceRuleReplace, fileSystemEntry, (SearchResult)null, connectionStatus, os), this.ReplaceLimit());
                     }
 
                     // Search that skips protected ranges.
@@ -260,7 +260,7 @@ public sealed class ReplaceRule : OptionsBase
                 {
                     case CommonTypes.TextFormat.FileName:
                         {
-                            fileSystemEntry.Name(result_return);
+                            fileSystemEntry.BaseName(result_return);
                             break;
                         }
                     case CommonTypes.TextFormat.FileExtension:
@@ -270,7 +270,7 @@ public sealed class ReplaceRule : OptionsBase
                         }
                     case CommonTypes.TextFormat.FullName:
                         {
-                            fileSystemEntry.FullName(result_return);
+                            fileSystemEntry.TrySetFromPath(result_return);
                             break;
                         }
                 }
@@ -298,24 +298,24 @@ public sealed class ReplaceRule : OptionsBase
         if(!this.SkipProtectedRanges())
         {
             // Make the description.
-            return CommonTypes.ExpandTags(_findAndReplaceRuleReplace, _matroskaFileSystemEntry, (SearchResult)null, _directory, _os);
+            return CommonTypes.ExpandSliceTokens(_findAndReplaceRuleReplace, _matroskaFileSystemEntry, (SearchResult)null, _directory, _os);
         }
-        else if(CommonTypes.IsReplaceable(_sourceText, match.Index, match.Length))
+        else if(CommonTypes.IsWholeWordAt(_sourceText, match.Index, match.Length))
         {
             // Make the description.
-            return CommonTypes.ExpandTags(_findAndReplaceRuleReplace, _matroskaFileSystemEntry, (SearchResult)null, _directory, _os);
+            return CommonTypes.ExpandSliceTokens(_findAndReplaceRuleReplace, _matroskaFileSystemEntry, (SearchResult)null, _directory, _os);
         }
         else
             return match.Value;
     }// FindAndReplaceMatchCaseParser
 
-    public override Control CreateOptionsControl(AppContext os, ListView listView)
-    {// CreateOptionsControl
+    public override Control CreateEditor(AppContext os, ListView listView)
+    {// CreateEditor
         return new RulePanel(this, os, listView);
-    }// CreateOptionsControl
+    }// CreateEditor
 
-    public override bool ResetToDefaults()
-    {// ResetToDefaults
+    public override bool ResetDefaults()
+    {// ResetDefaults
         FindText(String.Empty);
         ReplaceText(String.Empty);
         MatchCase(false);
@@ -327,36 +327,36 @@ public sealed class ReplaceRule : OptionsBase
         TextFormat(CommonTypes.TextFormat.FileName);
         SaveSettings();
         return true;
-    }// ResetToDefaults
+    }// ResetDefaults
 
     public override bool LoadSettings()
     {// LoadSettings
         // Declarations.
         string strResult = string.Empty;
-        IniFile reader = new IniFile(FilePath());
+        IniFile reader = new IniFile(GetTypeName());
 
         // Attempt to read the values.
-        strResult = reader.Read(this.Category(), "FindValue");
+        strResult = reader.ReadValue(GetSection(), "FindValue");
         // Stored text is transformed on load: "%20" is removed and "%25" becomes "%20".
         try { this.FindText(strResult.Replace("%20", String.Empty).Replace("%25", "%20")); }
         catch(Exception) { this.FindText(String.Empty); }
-        strResult = reader.Read(this.Category(), "ReplaceValue");
+        strResult = reader.ReadValue(GetSection(), "ReplaceValue");
         try { this.ReplaceText(strResult.Replace("%20", String.Empty).Replace("%25", "%20")); }
         catch(Exception) { this.ReplaceText(String.Empty); }
-        strResult = reader.Read(this.Category(), "MatchCase");
+        strResult = reader.ReadValue(GetSection(), "MatchCase");
         try { this.MatchCase(Boolean.Parse(strResult)); }
         catch(Exception) { this.MatchCase(false); }
         // The key names do not match the options: "NumberOfInstances" holds SkipProtectedRanges,
         // "WholeWord" holds UseRegex and "Number" holds the limit. Renaming a key would stop
         // existing files from loading its value.
-        strResult = reader.Read(this.Category(), "NumberOfInstances");
+        strResult = reader.ReadValue(GetSection(), "NumberOfInstances");
         try
         {
             this.SkipProtectedRanges(Boolean.Parse(strResult));
             if(this.SkipProtectedRanges()) this.UseRegex(false);
         }
         catch(Exception) { this.SkipProtectedRanges(false); }
-        strResult = reader.Read(this.Category(), "WholeWord");
+        strResult = reader.ReadValue(GetSection(), "WholeWord");
         try
         {
             // This is read after SkipProtectedRanges. If both are stored as true, regex mode wins
@@ -365,13 +365,13 @@ public sealed class ReplaceRule : OptionsBase
             if(this.UseRegex()) this.SkipProtectedRanges(false);
         }
         catch(Exception) { this.UseRegex(false); }
-        strResult = reader.Read(this.Category(), "Number");
+        strResult = reader.ReadValue(GetSection(), "Number");
         try { this.ReplaceLimit(Int32.Parse(strResult)); }
         catch(Exception) { this.ReplaceLimit(999); }
-        strResult = reader.Read(this.Category(), "RulesPath");
+        strResult = reader.ReadValue(GetSection(), "RulesPath");
         try { this.RulesFilePath(strResult.Replace("%20", String.Empty).Replace("%25", "%20")); }
         catch(Exception) { this.RulesFilePath(String.Empty); }
-        strResult = reader.Read(this.Category(), "ApplytoBase");
+        strResult = reader.ReadValue(GetSection(), "ApplytoBase");
         // The enum is stored as its integer value. Unparsable text falls back to FileName.
         try { this.TextFormat((CommonTypes.TextFormat)Int32.Parse(strResult)); }
         catch(Exception) { this.TextFormat(CommonTypes.TextFormat.FileName); }
@@ -383,50 +383,50 @@ public sealed class ReplaceRule : OptionsBase
     public override bool SaveSettings()
     {// SaveSettings
         // Declarations.
-        IniFile writer = new IniFile(FilePath());
+        IniFile writer = new IniFile(GetTypeName());
 
         // Attempt to save the values.
-        writer.Write(this.Category(), "FindValue", String.Format("{0}", this.FindText().Replace("%20", "%25")));
-        writer.Write(this.Category(), "ReplaceValue", String.Format("{0}", this.ReplaceText().Replace("%20", "%25")));
-        writer.Write(this.Category(), "MatchCase", String.Format("{0}", this.MatchCase()));
-        writer.Write(this.Category(), "NumberOfInstances", String.Format("{0}", this.SkipProtectedRanges()));
-        writer.Write(this.Category(), "WholeWord", String.Format("{0}", this.UseRegex()));
-        writer.Write(this.Category(), "Number", String.Format("{0}", this.ReplaceLimit()));
-        writer.Write(this.Category(), "RulesPath", String.Format("{0}", this.RulesFilePath().Replace("%20", "%25")));
-        writer.Write(this.Category(), "ApplytoBase", String.Format("{0}", (int)this.TextFormat()));
+        writer.WriteValue(GetSection(), "FindValue", String.Format("{0}", this.FindText().Replace("%20", "%25")));
+        writer.WriteValue(GetSection(), "ReplaceValue", String.Format("{0}", this.ReplaceText().Replace("%20", "%25")));
+        writer.WriteValue(GetSection(), "MatchCase", String.Format("{0}", this.MatchCase()));
+        writer.WriteValue(GetSection(), "NumberOfInstances", String.Format("{0}", this.SkipProtectedRanges()));
+        writer.WriteValue(GetSection(), "WholeWord", String.Format("{0}", this.UseRegex()));
+        writer.WriteValue(GetSection(), "Number", String.Format("{0}", this.ReplaceLimit()));
+        writer.WriteValue(GetSection(), "RulesPath", String.Format("{0}", this.RulesFilePath().Replace("%20", "%25")));
+        writer.WriteValue(GetSection(), "ApplytoBase", String.Format("{0}", (int)this.TextFormat()));
 
         // Normal exists.
         return true;
     }// SaveSettings
 
-    public override string SerializeSettings()
-    {// SerializeSettings
+    public override string Serialize()
+    {// Serialize
         // Declarations.
         string strArg = string.Empty;
 
         // Attempt to save the values.
-        strArg = base.SerializeSettings();
+        strArg = base.Serialize();
         // The base output is followed by eight fields in a fixed order: find, replace, match case,
-        // skip ranges, regex, limit, rules path, format. ParseSettings reads them in the same
+        // skip ranges, regex, limit, rules path, format. Deserialize reads them in the same
         // order.
         return String.Format
         (
-            "{0}<arg>{1}</arg>\n" +
-            "<arg>{2}</arg>\n" +
-            "<arg>{3}</arg>\n" +
-            "<arg>{4}</arg>\n" +
-            "<arg>{5}</arg>\n" +
-            "<arg>{6}</arg>\n" +
-            "<arg>{7}</arg>\n" +
-            "<arg>{8}</arg>",
+            "{0}§{1}" +
+            "§{2}" +
+            "§{3}" +
+            "§{4}" +
+            "§{5}" +
+            "§{6}" +
+            "§{7}" +
+            "§{8}",
             strArg, this.FindText().Replace("%20", "%25"), this.ReplaceText().Replace("%20", "%25"),
             this.MatchCase(), this.SkipProtectedRanges(), this.UseRegex(), this.ReplaceLimit(),
             this.RulesFilePath().Replace("%20", "%25"), (Int32)this.TextFormat()
         );
-    }// SerializeSettings
+    }// Serialize
 
-    public override void ParseSettings(string data)
-    {// ParseSettings
+    public override void Deserialize(string data)
+    {// Deserialize
         // Declarations.
         int index = 0;
 
@@ -434,7 +434,7 @@ public sealed class ReplaceRule : OptionsBase
         string[] args = data.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
 
         // Assign to the base.
-        base.ParseSettings(data);
+        base.Deserialize(data);
 
         // Fields 0 and 1 are passed over; this rule's values start at field 2.
         index = 2;
@@ -498,7 +498,7 @@ public sealed class ReplaceRule : OptionsBase
                 this.TextFormat((CommonTypes.TextFormat)Int32.Parse(args[index + 7].Trim()));
         }
         catch(Exception) { this.TextFormat(CommonTypes.TextFormat.FileName); }
-    }// ParseSettings
+    }// Deserialize
 
     #region Properties
     public string FindText()

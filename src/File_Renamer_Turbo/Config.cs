@@ -131,7 +131,7 @@ namespace File_Renamer_Turbo
 
             try
             {
-                docDataRoot.LoadXml(@"<?xml version=""1.0"" encoding=""UTF-8""?><Config></Config>");
+                docDataRoot.LoadXml(@"<?xml version=""1.0"" encoding=""UTF-8""?><Config><RegistrationDemoValue/><RegistrationName/><RegistrationKey/><HasExpired/><FirstRun/><WindowWidth/><WindowHeight/><WindowPositionX/><WindowPositionY/><WindowFullscreen/><ColumnWidth1/><ColumnWidth2/><ColumnWidth3/><ColumnWidth4/><ColumnWidth5/><ShowShellContextInWindows/><ScanSubfolders/><AddFolders/><ShowHelpBubbleTips/><GuiSkinName/><ModifyVideoMusicTags/><LastAddedFile/><LastAddedFolder/></Config>");
 
                 nodeRoot = docDataRoot.DocumentElement;
                 if (nodeRoot != null && nodeRoot.FirstChild != null && nodeRoot.ChildNodes.Count > 0)
