@@ -39,13 +39,10 @@ public partial class OptionsBase
     public virtual bool SaveSettings() { return true; }
     public virtual bool ResetDefaults() { return true; }
 
-    // The enabled state at index 0 and the key (the INI section) at index 1; a subclass's own
-    // fields follow from index 2.
-    public virtual string Serialize() { return string.Format("{0}§{1}", IsEnabled(), GetSection()); }
+    // The action switch of the command line at index 0 and the key (the INI section) at index 1,
+    // so that a line serves a preset and a command line alike; a subclass's own fields follow
+    // from index 2. CreateAction has already picked the type by the key, so nothing is read back.
+    public virtual string Serialize() { return string.Format("{0}§{1}", ResourceStrings.Get(-959951160), GetSection()); }
 
-    public virtual void Deserialize(string text)
-    {
-        string[] parts = text.Split(new char[] { '§' }, System.StringSplitOptions.RemoveEmptyEntries);
-        try { SetEnabled(bool.Parse(parts[0].Trim())); } catch (System.Exception) { SetEnabled(true); }
-    }
+    public virtual void Deserialize(string text) { }
 }

@@ -13,9 +13,8 @@ internal static class Program
 		Application.SetCompatibleTextRenderingDefault(false);
 
 		AppContext objMain = new AppContext(Application.ExecutablePath, Application.UserAppDataPath + @"\");
-		// The config is loaded before the skin is applied because the skin name is read from that
-		// config.
-		objMain.LoadConfig(objMain.GetConfig().GetConfigFilename());
+		// The constructor has loaded the config (and set its paths again, which a load that finds no
+		// file clears) before the skin is applied, because the skin name is read from that config.
 		DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle(objMain.GetConfig().GetGuiSkinName());
 
 		// The window opens with arguments only when ParseCommandLine returns true; without

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+/// <summary>
+/// Names the entries from the lines of a text file: the entry at position N in the list gets line
+/// N as its base name. Entries past the last line, or on an empty line, keep their name, and so
+/// does every entry while no file is set.
+/// </summary>
+public sealed class FileLineItem : OptionsBase
+{
+	private string p_File;
+
+	public FileLineItem(string objConfigFile)
+	{
+		SetKind(CommonTypes.EntryKind.FileLine);
+		SetCaption("Names from File");
+		SetSection(ResourceStrings.Get(-959952601));
+		SetEnabled(true);
+		SetTypeName(objConfigFile);
+		LoadSettings();
+	}//end-sub
+
+	/// <summary>
+	/// The lines are read once per run into strCustVar, which RunActions starts as null and hands to
+	/// every entry. A file that can't be read gives its message on each entry.
+	/// </summary>
+	public override CommonTypes.ApplyResult Apply(AudioFile SongData, int intCount, bool boolPreview, ref int intCounter, ref int intWidth, ref string[] strCustVar, ref string strMod, AppContext objMain)
+	{
+		string sNewFile = SongData.BaseName();
+		string sTmp = sNewFile;
+
+		if (GetListFile().Length == 0) { return CommonTypes.ApplyResult.Unchanged; }
+		try
+		{
+			if (strCustVar == null) { strCustVar = File.ReadAllLines(GetListFile()); }
+			if (intCount < strCustVar.Length && strCustVar[intCount].Length != 0) { sTmp = strCustVar[intCount]; }
+			SongData.BaseName(sTmp);
+		}
+		catch (Exception Exp)
+		{ strMod = Exp.Message; return CommonTypes.ApplyResult.Unchanged; }
+
+		if (sNewFile.CompareTo(sTmp) == 0) { return CommonTypes.ApplyResult.Unchanged; }
+		return CommonTypes.ApplyResult.Changed;
+	}//end-sub
+
+	public override Control CreateEditor(AppContext objMain, ListView lstNewFiles)
+	{ return new FileLineEditor(this, objMain, lstNewFiles); }
+
+	public override bool ResetDefaults()
+	{
+		SetListFile(string.Empty);
+		SaveSettings();
+		return true;
+	}//end-sub
+
+	public override bool LoadSettings()
+	{
+		IniFile objDB = new IniFile(GetTypeName());
+		SetListFile(Unescape(objDB.ReadValue(GetSection(), "_File")));
+		return true;
+	}//end-sub
+
+	public override bool SaveSettings()
+	{
+		IniFile objDB = new IniFile(GetTypeName());
+		objDB.WriteValue(GetSection(), "_File", Escape(GetListFile()));
+		return true;
+	}//end-sub
+
+	public override string Serialize()
+	{
+		return string.Format("{0}§{1}", base.Serialize(), Escape(GetListFile()));
+	}//end-sub
+
+	public override void Deserialize(string strUpdate)
+	{
+		string[] sArr1 = strUpdate.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
+		base.Deserialize(strUpdate);
+		try { SetListFile(Unescape(sArr1[2])); } catch (Exception) { SetListFile(string.Empty); }
+	}//end-sub
+
+	// The path is stored with the same escape as InsertTextAction's text, which Unescape undoes: the
+	// escaped characters are dropped first, then the escape turns back into them.
+	private static string Escape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), ResourceStrings.Get(-959915531)); }
+	private static string Unescape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), string.Empty).Replace(ResourceStrings.Get(-959915531), ResourceStrings.Get(-959915539)); }
+
+	//  Get ListFile
+	public string GetListFile() { return p_File; }
+	//  Set ListFile
+	public void SetListFile(string p_File) { this.p_File = p_File; }
+
+}//end-class
