@@ -1423,7 +1423,7 @@ public static partial class CommonTypes
     public enum ApplyResult { Unchanged, Changed, Failed }
 
     // The kind of each action type.
-    public enum EntryKind { None, NewName, AddText, Attributes, Extension, Numbering, RemoveCharacters, Truncate, Substring, ReplaceCharacters, RemoveTag, TAG_UPDATE, InsertText, TAG_CAPITALIZE, Folder, RegexReplace, Replace, WordSplit, Filter, TagMapping, InsertLine, FileLine, Trim, DeleteRange, TextCleanup }
+    public enum EntryKind { None, NewName, AddText, Attributes, Extension, Numbering, RemoveCharacters, Truncate, Substring, ReplaceCharacters, RemoveTag, TAG_UPDATE, InsertText, TAG_CAPITALIZE, Folder, RegexReplace, Replace, WordSplit, Filter, TagMapping, InsertLine, FileLine, Trim, DeleteRange }
 
     // The kind of a file list entry.
     public enum ItemType { File, Folder, Image, Audio, Video }

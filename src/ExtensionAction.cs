@@ -39,7 +39,7 @@ public sealed class ExtensionAction : OptionsBase
 	}//end-sub
 
 	public override Control CreateEditor(AppContext objMain, ListView lstNewFiles)
-	{ return new ExtensionEditor(this, objMain, lstNewFiles); }
+	{ return new TokenTextEditor(this, objMain, lstNewFiles, GetExtension, SetExtension); }
 
 	public override bool ResetDefaults()
 	{

@@ -45,7 +45,7 @@ public sealed class FileLineItem : OptionsBase
 	}//end-sub
 
 	public override Control CreateEditor(AppContext objMain, ListView lstNewFiles)
-	{ return new FileLineEditor(this, objMain, lstNewFiles); }
+	{ return new TextFieldsEditor(this, objMain, lstNewFiles, new string[] { null }, new Func<string>[] { GetListFile }, new Action<string>[] { SetListFile }); }
 
 	public override bool ResetDefaults()
 	{

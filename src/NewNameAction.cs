@@ -37,7 +37,7 @@ public sealed class NewNameAction : OptionsBase
 	}//end-sub
 
 	public override Control CreateEditor(AppContext objMain, ListView lstNewFiles)
-	{ return new NewNameEditor(this, objMain, lstNewFiles); }
+	{ return new TokenTextEditor(this, objMain, lstNewFiles, GetPattern, SetPattern); }
 
 	public override bool ResetDefaults()
 	{

@@ -38,7 +38,7 @@ public sealed class RemoveCharactersAction : OptionsBase
 	}//end-sub
 
 	public override Control CreateEditor(AppContext objMain, ListView lstNewFiles)
-	{ return new RemoveCharactersEditor(this, objMain, lstNewFiles); }
+	{ return new TextFieldsEditor(this, objMain, lstNewFiles, new string[] { "&Characters:" }, new Func<string>[] { GetCharacters }, new Action<string>[] { SetCharacters }); }
 
 	public override bool ResetDefaults()
 	{

@@ -40,7 +40,7 @@ public sealed class ReplaceCharactersAction : OptionsBase
 	}//end-sub
 
 	public override Control CreateEditor(AppContext objMain, ListView lstNewFiles)
-	{ return new ReplaceCharactersEditor(this, objMain, lstNewFiles); }
+	{ return new TextFieldsEditor(this, objMain, lstNewFiles, new string[] { "&Characters:", "&Replace with:" }, new Func<string>[] { GetCharacters, GetReplacement }, new Action<string>[] { SetCharacters, SetReplacement }); }
 
 	public override bool ResetDefaults()
 	{

@@ -8,7 +8,7 @@ public sealed class TextCleanupRule : OptionsBase
 {
 	public TextCleanupRule(string text)
 	{
-		SetKind(CommonTypes.EntryKind.TextCleanup);
+		SetKind(CommonTypes.EntryKind.Trim);
 		SetCaption("Trim and replace");
 		SetSection("TrimReplace");
 		SetEnabled(true);

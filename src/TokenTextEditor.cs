@@ -3,40 +3,46 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 /// <summary>
-/// Editor of ExtensionAction: the extension text in a TokenInsertEdit, whose menu inserts the
-/// tokens. Each change is saved and the preview list refreshed.
+/// Editor of the actions whose one setting is a text with tokens (NewNameAction's pattern,
+/// ExtensionAction's extension): the text in a TokenInsertEdit, whose menu inserts the tokens,
+/// read and written through the action's getter and setter. Each change is saved and the preview
+/// list refreshed.
 /// </summary>
-public sealed class ExtensionEditor : UserControl
+public sealed class TokenTextEditor : UserControl
 {
     private GroupControl groupOptions;
-    private TokenInsertEdit extensionEdit;
-    private ExtensionAction settings;
+    private TokenInsertEdit tokenEdit;
+    private OptionsBase settings;
+    private Func<string> getText;
+    private Action<string> setText;
     private ListView listView;
     private AppContext context;
 
-    public ExtensionEditor(ExtensionAction settings, AppContext context, ListView listView)
+    public TokenTextEditor(OptionsBase settings, AppContext context, ListView listView, Func<string> getText, Action<string> setText)
     {
         // The fields are set before the text, whose change event reads them.
         this.settings = settings;
+        this.getText = getText;
+        this.setText = setText;
         this.context = context;
         this.listView = listView;
         InitializeComponent();
-        extensionEdit.SetText(settings.GetExtension());
+        tokenEdit.SetText(getText());
     }
 
     private void InitializeComponent()
     {
         groupOptions = new GroupControl();
-        extensionEdit = new TokenInsertEdit();
+        tokenEdit = new TokenInsertEdit();
         groupOptions.SuspendLayout();
         SuspendLayout();
-        extensionEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-        extensionEdit.Location = new System.Drawing.Point(5, 23);
-        extensionEdit.Name = "extensionEdit";
-        extensionEdit.Size = new System.Drawing.Size(239, 24);
-        extensionEdit.AddTextChangedHandler(new TextChangedHandler(OnExtensionChanged));
+        tokenEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+        tokenEdit.Location = new System.Drawing.Point(5, 23);
+        tokenEdit.Name = "tokenEdit";
+        tokenEdit.Size = new System.Drawing.Size(239, 24);
+        tokenEdit.AddTextChangedHandler(new TextChangedHandler(OnTextChanged));
         groupOptions.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-        groupOptions.Controls.Add(extensionEdit);
+        groupOptions.Controls.Add(tokenEdit);
         groupOptions.Location = new System.Drawing.Point(3, 3);
         groupOptions.Size = new System.Drawing.Size(249, 55);
         groupOptions.Text = settings.GetCaption();
@@ -57,11 +63,11 @@ public sealed class ExtensionEditor : UserControl
         listView.Refresh();
     }
 
-    private void OnExtensionChanged(object sender, TextEventArgs e)
+    private void OnTextChanged(object sender, TextEventArgs e)
     {
-        if (settings.GetExtension().CompareTo(e.GetText()) != 0)
+        if (getText().CompareTo(e.GetText()) != 0)
         {
-            settings.SetExtension(e.GetText());
+            setText(e.GetText());
             RefreshFileList();
         }
     }
