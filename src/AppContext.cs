@@ -513,7 +513,7 @@ public sealed class AppContext
         string key = string.Empty;
 
         parts = trimmed.Split('§');
-        if (parts.GetUpperBound(0) < 0)
+        if (parts.GetUpperBound(0) < 1)
             return null;
 
         key = parts[1];
