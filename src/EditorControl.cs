@@ -4,68 +4,76 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 /// <summary>
-/// Editor of TruncateFilter: the longest name kept, and which end of the name is kept.
+/// Editor of TruncateFilter (the longest name kept, and which end of the name is kept) and, through
+/// its subclasses, of the other actions whose settings are numbers each counted from one end of the
+/// name: one row per label, a number and a check box for the right end, read and written through
+/// the action's getters and setters of the same index.
 /// </summary>
-public sealed class EditorControl : UserControl
+public class EditorControl : UserControl
 {
     private GroupControl groupOptions;
-    private LabelControl labelLength;
-    private TextEdit textLength;
-    private CheckEdit checkKeepEnd;
-    private TruncateFilter rule;
+    private TextEdit[] textNumbers;
+    private CheckEdit[] checkSides;
+    private OptionsBase settings;
+    private Action<int>[] setNumbers;
+    private Action<CommonTypes.TrimSide>[] setSides;
     private AppContext context;
     private ListView listView;
     // Stays true while the constructor copies the settings into the controls.
     private bool loading = true;
 
-    public EditorControl()
+    public EditorControl(TruncateFilter rule, AppContext context, ListView listView)
+        : this(rule, context, listView, new string[] { "Length:" }, "Keep the end", new Func<int>[] { rule.MaxLength }, new Action<int>[] { rule.SetMaxLength }, new Func<CommonTypes.TrimSide>[] { rule.TruncateSide }, new Action<CommonTypes.TrimSide>[] { rule.SetTruncateSide })
     {
-        InitializeComponent();
     }
 
-    public EditorControl(TruncateFilter rule, AppContext context, ListView listView) : this()
+    protected EditorControl(OptionsBase settings, AppContext context, ListView listView, string[] labels, string sideCaption, Func<int>[] getNumbers, Action<int>[] setNumbers, Func<CommonTypes.TrimSide>[] getSides, Action<CommonTypes.TrimSide>[] setSides)
     {
-        this.rule = rule;
+        this.settings = settings;
+        this.setNumbers = setNumbers;
+        this.setSides = setSides;
         this.context = context;
         this.listView = listView;
-        groupOptions.Text = rule.GetCaption();
-        textLength.Text = rule.MaxLength().ToString();
-        checkKeepEnd.Checked = rule.TruncateSide() == CommonTypes.TrimSide.Right;
+        InitializeComponent(labels, sideCaption);
+        groupOptions.Text = settings.GetCaption();
+        for (int i = 0; i < labels.Length; i++)
+        {
+            textNumbers[i].Text = getNumbers[i]().ToString();
+            checkSides[i].Checked = getSides[i]() == CommonTypes.TrimSide.Right;
+        }
         loading = false;
     }
 
-    private void InitializeComponent()
+    private void InitializeComponent(string[] labels, string sideCaption)
     {
         groupOptions = new GroupControl();
-        labelLength = new LabelControl();
-        textLength = new TextEdit();
-        checkKeepEnd = new CheckEdit();
-        labelLength.Location = new Point(6, 26);
-        labelLength.Text = "Length:";
-        textLength.Location = new Point(104, 23);
-        textLength.Name = "textLength";
-        textLength.Size = new Size(36, 20);
-        textLength.EditValueChanged += new EventHandler(OnSettingsChanged);
-        checkKeepEnd.Location = new Point(144, 24);
-        checkKeepEnd.Name = "checkKeepEnd";
-        checkKeepEnd.Properties.Caption = "Keep the end";
-        checkKeepEnd.Size = new Size(102, 19);
-        checkKeepEnd.CheckedChanged += new EventHandler(OnSettingsChanged);
+        textNumbers = new TextEdit[labels.Length];
+        checkSides = new CheckEdit[labels.Length];
+        for (int i = 0; i < labels.Length; i++)
+        {
+            LabelControl label = new LabelControl();
+            label.Location = new Point(6, 26 + 26 * i);
+            label.Text = labels[i];
+            textNumbers[i] = new TextEdit();
+            textNumbers[i].Location = new Point(104, 23 + 26 * i);
+            textNumbers[i].Name = "textNumber" + i;
+            textNumbers[i].Size = new Size(36, 20);
+            textNumbers[i].EditValueChanged += new EventHandler(OnSettingsChanged);
+            checkSides[i] = new CheckEdit();
+            checkSides[i].Location = new Point(144, 24 + 26 * i);
+            checkSides[i].Name = "checkSide" + i;
+            checkSides[i].Properties.Caption = sideCaption;
+            checkSides[i].Size = new Size(102, 19);
+            checkSides[i].CheckedChanged += new EventHandler(OnSettingsChanged);
+            groupOptions.Controls.Add(label);
+            groupOptions.Controls.Add(textNumbers[i]);
+            groupOptions.Controls.Add(checkSides[i]);
+        }
         groupOptions.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-        groupOptions.Controls.Add(labelLength);
-        groupOptions.Controls.Add(textLength);
-        groupOptions.Controls.Add(checkKeepEnd);
         groupOptions.Location = new Point(3, 3);
-        groupOptions.Size = new Size(249, 52);
+        groupOptions.Size = new Size(249, 26 + 26 * labels.Length);
         Controls.Add(groupOptions);
-        Size = new Size(255, 58);
-    }
-
-    private void RefreshFileList()
-    {
-        context.RunActions();
-        listView.VirtualListSize = context.GetFiles().Count;
-        listView.Refresh();
+        Size = new Size(255, 32 + 26 * labels.Length);
     }
 
     private void OnSettingsChanged(object sender, EventArgs e)
@@ -74,14 +82,19 @@ public sealed class EditorControl : UserControl
         {
             return;
         }
-        int length;
-        // Text that is not a number leaves the stored length as it is.
-        if (int.TryParse(textLength.Text, out length))
+        for (int i = 0; i < textNumbers.Length; i++)
         {
-            rule.SetMaxLength(length);
+            int number;
+            // Text that is not a number leaves the stored number as it is.
+            if (int.TryParse(textNumbers[i].Text, out number))
+            {
+                setNumbers[i](number);
+            }
+            setSides[i](checkSides[i].Checked ? CommonTypes.TrimSide.Right : CommonTypes.TrimSide.Left);
         }
-        rule.SetTruncateSide(checkKeepEnd.Checked ? CommonTypes.TrimSide.Right : CommonTypes.TrimSide.Left);
-        rule.SaveSettings();
-        RefreshFileList();
+        settings.SaveSettings();
+        context.RunActions();
+        listView.VirtualListSize = context.GetFiles().Count;
+        listView.Refresh();
     }
 }

@@ -40,8 +40,8 @@ public class EditorTests1
         string file;
         AppContext context = NewContext(out file);
         Control editor = new TrimRule(file).CreateEditor(context, new ListView());
-        Find<TextEdit>(editor, "textCount").Text = "4";
-        Find<CheckEdit>(editor, "checkFromEnd").Checked = true;
+        Find<TextEdit>(editor, "textNumber0").Text = "4";
+        Find<CheckEdit>(editor, "checkSide0").Checked = true;
         TrimRule reread = new TrimRule(file);
         Assert.Equal(4, reread.GetTrimCount());
         Assert.Equal(CommonTypes.TrimSide.Right, reread.GetTrimSide());
@@ -71,8 +71,8 @@ public class EditorTests1
         AppContext context = NewContext(out file);
         TruncateFilter action = new TruncateFilter(file);
         Control editor = action.CreateEditor(context, new ListView());
-        Find<TextEdit>(editor, "textLength").Text = "12";
-        Find<CheckEdit>(editor, "checkKeepEnd").Checked = true;
+        Find<TextEdit>(editor, "textNumber0").Text = "12";
+        Find<CheckEdit>(editor, "checkSide0").Checked = true;
         Assert.Equal(12, action.MaxLength());
         Assert.Equal(CommonTypes.TrimSide.Right, action.TruncateSide());
         TruncateFilter expected = new TruncateFilter(file + ".expected");
@@ -88,8 +88,8 @@ public class EditorTests1
         AppContext context = NewContext(out file);
         SubstringAction action = new SubstringAction(file);
         Control editor = action.CreateEditor(context, new ListView());
-        Find<TextEdit>(editor, "textEnd").Text = "9";
-        Find<CheckEdit>(editor, "checkStartRight").Checked = true;
+        Find<TextEdit>(editor, "textNumber1").Text = "9";
+        Find<CheckEdit>(editor, "checkSide0").Checked = true;
         Assert.Equal(9, action.SelectEnd());
         Assert.Equal(CommonTypes.TrimSide.Right, action.SelectStartMode());
         SubstringAction expected = new SubstringAction(file + ".expected");
