@@ -200,6 +200,18 @@ public class JobTests
     }
 
     [Fact]
+    public void CatalogueLookupWithoutAnAnswerSaysSoAndFindsNothing()
+    {
+        string caption = null;
+        Timer answer = Answer<Form>(form => { caption = form.Text; form.Close(); });
+
+        ArrayList found = new SearchService().SearchRecords("title", "album", null);
+        answer.Dispose();
+        Assert.Empty(found);
+        Assert.NotNull(caption);
+    }
+
+    [Fact]
     public void OptionsApplyAndSaveTheSkin()
     {
         string folder = NewFolder();
