@@ -41,7 +41,30 @@ public class EditorControl : UserControl
             textNumbers[i].Text = getNumbers[i]().ToString();
             checkSides[i].Checked = getSides[i]() == CommonTypes.TrimSide.Right;
         }
+        // A first and a last position can also be marked in a sample name: the first listed entry's
+        // or one dropped on the box.
+        if (labels.Length == 2)
+        {
+            PathDropEditor marker = new PathDropEditor();
+            marker.Location = new Point(3, Height);
+            marker.ItemSource = context;
+            marker.Navigator = settings;
+            marker.SetMode(CommonTypes.SeparatorType.ToAll);
+            if (context.GetFiles().Count != 0)
+                marker.SetPendingText(((AudioFile)context.GetFiles()[(int)context.GetSortedIndexes()[0]]).BaseName());
+            marker.AddChangeHandler(new FileEventHandler(OnPartMarked));
+            Controls.Add(marker);
+            Height += marker.Height;
+        }
         loading = false;
+    }
+
+    private void OnPartMarked(object sender, FileEventArgs e)
+    {
+        checkSides[0].Checked = false;
+        checkSides[1].Checked = false;
+        textNumbers[0].Text = e.GetSelectionStart().ToString();
+        textNumbers[1].Text = e.GetSelectionLength().ToString();
     }
 
     private void InitializeComponent(string[] labels, string sideCaption)

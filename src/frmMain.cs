@@ -48,6 +48,8 @@ public sealed class frmMain : Form
         fileList.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(FileList_RetrieveVirtualItem);
         fileList.DragEnter += new DragEventHandler(FileList_DragEnter);
         fileList.DragDrop += new DragEventHandler(FileList_DragDrop);
+        // An entry dragged onto a range editor's sample name, under the format that editor takes.
+        fileList.ItemDrag += delegate(object sender, ItemDragEventArgs e) { fileList.DoDragDrop(new DataObject("DevExpress.XtraBars.Docking.DockPanel", e.Item), DragDropEffects.Move); };
         fileList.DoubleClick += delegate { EditName(0); };
 
         actionList = new ListView();

@@ -58,6 +58,21 @@ public class EditorTests2 : IDisposable
     }
 
     [Fact]
+    public void RangeMarkedInTheSampleNameBecomesTheRange()
+    {
+        DeleteRangeAction action = new DeleteRangeAction(ini);
+        action.EndMode(CommonTypes.TrimSide.Right);
+        Control editor = action.CreateEditor(context, new ListView());
+        TextEdit sample = Nth<TextEdit>(editor, 2);
+        sample.Text = "gamma";
+        sample.Select(1, 2);
+        typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(sample, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+        Assert.Equal(2, action.StartIndex());
+        Assert.Equal(3, action.EndIndex());
+        Assert.Equal(CommonTypes.TrimSide.Left, action.EndMode());
+    }
+
+    [Fact]
     public void RuleEditorSetsRemoveAllSpaces()
     {
         TextCleanupRule rule = new TextCleanupRule(ini);
