@@ -76,11 +76,6 @@ public sealed class ExtensionAction : OptionsBase
 		try { SetExtension(Unescape(sArr1[2])); } catch (Exception) { SetExtension(ResourceStrings.Get(-959910284)); }
 	}//end-sub
 
-	// The text is stored with the same escape as InsertTextAction's text, which Unescape undoes: the
-	// escaped characters are dropped first, then the escape turns back into them.
-	private static string Escape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), ResourceStrings.Get(-959915531)); }
-	private static string Unescape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), string.Empty).Replace(ResourceStrings.Get(-959915531), ResourceStrings.Get(-959915539)); }
-
 	//  Get Extension
 	public string GetExtension() { return p_Ext; }
 	//  Set Extension

@@ -80,11 +80,6 @@ public sealed class FileLineItem : OptionsBase
 		try { SetListFile(Unescape(sArr1[2])); } catch (Exception) { SetListFile(string.Empty); }
 	}//end-sub
 
-	// The path is stored with the same escape as InsertTextAction's text, which Unescape undoes: the
-	// escaped characters are dropped first, then the escape turns back into them.
-	private static string Escape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), ResourceStrings.Get(-959915531)); }
-	private static string Unescape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), string.Empty).Replace(ResourceStrings.Get(-959915531), ResourceStrings.Get(-959915539)); }
-
 	//  Get ListFile
 	public string GetListFile() { return p_File; }
 	//  Set ListFile

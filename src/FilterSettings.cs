@@ -95,11 +95,6 @@ public sealed class FilterSettings : OptionsBase
 		try { SetCustomFolder(Unescape(sArr1[3])); } catch (Exception) { SetCustomFolder(string.Empty); }
 	}//end-sub
 
-	// The text is stored with the same escape as InsertTextAction's text, which Unescape undoes: the
-	// escaped characters are dropped first, then the escape turns back into them.
-	private static string Escape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), ResourceStrings.Get(-959915531)); }
-	private static string Unescape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), string.Empty).Replace(ResourceStrings.Get(-959915531), ResourceStrings.Get(-959915539)); }
-
 	//  Get CustomFolder
 	public string GetCustomFolder() { return p_Folder; }
 	//  Set CustomFolder

@@ -90,11 +90,6 @@ public sealed class FolderSettings : OptionsBase
 		try { ex(Unescape(sArr1[4])); } catch (Exception) { ex(string.Empty); }
 	}//end-sub
 
-	// The text is stored with the same escape as InsertTextAction's text, which Unescape undoes: the
-	// escaped characters are dropped first, then the escape turns back into them.
-	private static string Escape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), ResourceStrings.Get(-959915531)); }
-	private static string Unescape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), string.Empty).Replace(ResourceStrings.Get(-959915531), ResourceStrings.Get(-959915539)); }
-
 	//  Get Pattern
 	public string bpr() { return p_Pattern; }
 	//  Set Pattern

@@ -75,11 +75,6 @@ public sealed class NewNameAction : OptionsBase
 		try { SetPattern(Unescape(sArr1[2])); } catch (Exception) { SetPattern(ResourceStrings.Get(-959910397)); }
 	}//end-sub
 
-	// The text is stored with the same escape as InsertTextAction's text, which Unescape undoes: the
-	// escaped characters are dropped first, then the escape turns back into them.
-	private static string Escape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), ResourceStrings.Get(-959915531)); }
-	private static string Unescape(string sText) { return sText.Replace(ResourceStrings.Get(-959915539), string.Empty).Replace(ResourceStrings.Get(-959915531), ResourceStrings.Get(-959915539)); }
-
 	//  Get Pattern
 	public string GetPattern() { return p_Pattern; }
 	//  Set Pattern

@@ -45,4 +45,9 @@ public partial class OptionsBase
     public virtual string Serialize() { return string.Format("{0}§{1}", ResourceStrings.Get(-959951160), GetSection()); }
 
     public virtual void Deserialize(string text) { }
+
+    // A text is stored with the escape InsertTextAction uses for its text, which Unescape undoes:
+    // the escaped characters are dropped first, then the escape turns back into them.
+    protected static string Escape(string text) { return text.Replace(ResourceStrings.Get(-959915539), ResourceStrings.Get(-959915531)); }
+    protected static string Unescape(string text) { return text.Replace(ResourceStrings.Get(-959915539), string.Empty).Replace(ResourceStrings.Get(-959915531), ResourceStrings.Get(-959915539)); }
 }
