@@ -329,8 +329,7 @@ public sealed class frmMain : Form
     }
 
     /// <summary>
-    /// Type a new name (part 0) or a new folder (part 1) for the selected entry by hand; an empty
-    /// text drops the edit.
+    /// Type a new name (part 0) or a new folder (part 1) for the selected entry by hand.
     /// </summary>
     private void EditName(int part)
     {
@@ -411,7 +410,7 @@ public sealed class frmMain : Form
     private void Rename_Click(object sender, EventArgs e)
     {
         // As on the command line, there is nothing to rename without files.
-        if (context.GetFiles().Count == 0)
+        if (context.GetFiles().Count == 0 || TrialOver())
             return;
         ArrayList before = context.CloneFileEntries(context.GetFiles());
 
@@ -427,7 +426,7 @@ public sealed class frmMain : Form
 
     private void Undo_Click(object sender, EventArgs e)
     {
-        if (context.GetSelectedIndex() < 0)
+        if (context.GetSelectedIndex() < 0 || TrialOver())
             return;
         ShowForm(new SelectionDialog(context, 0, false, ((ArrayList[])context.GetPendingChanges()[context.GetSelectedIndex()])[1], false, null, string.Empty, string.Empty, string.Empty));
         context.SetSelectedIndex(context.GetSelectedIndex() - 1);
@@ -436,11 +435,23 @@ public sealed class frmMain : Form
 
     private void Redo_Click(object sender, EventArgs e)
     {
-        if (context.GetSelectedIndex() + 1 >= context.GetPendingChanges().Count)
+        if (context.GetSelectedIndex() + 1 >= context.GetPendingChanges().Count || TrialOver())
             return;
         context.SetSelectedIndex(context.GetSelectedIndex() + 1);
         ShowForm(new SelectionDialog(context, 0, false, ((ArrayList[])context.GetPendingChanges()[context.GetSelectedIndex()])[0], true, null, string.Empty, string.Empty, string.Empty));
         ShowRenameReport();
+    }
+
+    /// <summary>
+    /// As on the command line, an unlicensed copy whose trial is over shows the registration form
+    /// instead of renaming.
+    /// </summary>
+    private bool TrialOver()
+    {
+        if (context.CheckLicense() || context.GetTrialCount() != 0)
+            return false;
+        ShowForm(new RegistrationDialog(context));
+        return true;
     }
 
     /// <summary>

@@ -24,4 +24,41 @@ public class MainWindowTests
         }
         Directory.Delete(folder, true);
     }
+
+    [Fact]
+    public void RenameWithTheTrialUsedUpShowsTheRegistrationAndRenamesNothing()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "track"), string.Empty);
+        AppContext context = new AppContext(typeof(AppContext).Assembly.Location, folder + Path.DirectorySeparatorChar);
+        context.SelectConfigIndex(0);
+        bool shown = false;
+        Timer closer = new Timer();
+        closer.Interval = 100;
+        closer.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                // Any other dialog (the expiry message of a rename that went ahead) is closed too.
+                if (form is frmMain || form is SelectionDialog) continue;
+                shown |= form is RegistrationDialog;
+                form.Close();
+                break;
+            }
+        };
+        using (frmMain window = new frmMain(context))
+        {
+            context.AddPath(Path.Combine(folder, "track"));
+            ToolStripMenuItem add = (ToolStripMenuItem)((ToolStripMenuItem)window.MainMenuStrip.Items["Actions"]).DropDownItems["Add"];
+            add.DropDownItems[new TrimRule(context.GetConfig().GetFilterSettingsFilename()).GetCaption()].PerformClick();
+            closer.Start();
+            ((ToolStripMenuItem)((ToolStripMenuItem)window.MainMenuStrip.Items["Rename"]).DropDownItems["Rename"]).PerformClick();
+        }
+        closer.Dispose();
+
+        Assert.True(shown);
+        Assert.True(File.Exists(Path.Combine(folder, "track")));
+        Directory.Delete(folder, true);
+    }
 }
