@@ -50,8 +50,8 @@ public sealed class AddTextEditor : UserControl
         groupOptions.Location = new System.Drawing.Point(3, 3);
         groupOptions.Size = new System.Drawing.Size(249, 107);
         groupOptions.Text = settings.GetCaption();
-        Controls.Add(groupOptions);
         Size = new System.Drawing.Size(255, 113);
+        Controls.Add(groupOptions);
         groupOptions.ResumeLayout(false);
         ResumeLayout(false);
     }

@@ -70,6 +70,8 @@ public class EditorControl : UserControl
     private void InitializeComponent(string[] labels, string sideCaption)
     {
         groupOptions = new GroupControl();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         textNumbers = new TextEdit[labels.Length];
         checkSides = new CheckEdit[labels.Length];
         for (int i = 0; i < labels.Length; i++)
@@ -95,8 +97,10 @@ public class EditorControl : UserControl
         groupOptions.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 26 + 26 * labels.Length);
-        Controls.Add(groupOptions);
         Size = new Size(255, 32 + 26 * labels.Length);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void OnSettingsChanged(object sender, EventArgs e)

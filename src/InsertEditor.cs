@@ -49,6 +49,8 @@ public sealed class InsertEditor : UserControl
         textOffset = new TextEdit();
         checkFromRight = new CheckEdit();
         checkOverwrite = new CheckEdit();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         labelText.Location = new Point(6, 26);
         labelText.Text = "Text:";
         textInsert.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
@@ -81,8 +83,10 @@ public sealed class InsertEditor : UserControl
         groupOptions.Controls.Add(checkOverwrite);
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 126);
-        Controls.Add(groupOptions);
         Size = new Size(255, 132);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void RefreshFileList()

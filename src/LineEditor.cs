@@ -44,6 +44,8 @@ public sealed class LineEditor : UserControl
     private void InitializeComponent()
     {
         groupOptions = new GroupControl();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         labelDelimiter = new LabelControl();
         textDelimiter = new TextEdit();
         labelLine = new LabelControl();
@@ -84,8 +86,10 @@ public sealed class LineEditor : UserControl
         groupOptions.Controls.Add(checkRelative);
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 128);
-        Controls.Add(groupOptions);
         Size = new Size(255, 134);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void RefreshFileList()

@@ -55,6 +55,8 @@ public sealed class NumberingEditor : UserControl
     private void InitializeComponent()
     {
         groupOptions = new GroupControl();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         labelStart = new LabelControl();
         textStart = new TextEdit();
         labelStep = new LabelControl();
@@ -132,8 +134,10 @@ public sealed class NumberingEditor : UserControl
         groupOptions.Controls.Add(checkPerFolder);
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 332);
-        Controls.Add(groupOptions);
         Size = new Size(255, 338);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void RefreshFileList()

@@ -32,6 +32,8 @@ public sealed class RegexEditor : UserControl
     private void InitializeComponent()
     {
         groupOptions = new GroupControl();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         labelPattern = new LabelControl();
         textPattern = new TextEdit();
         labelPattern.Location = new Point(6, 26);
@@ -46,8 +48,10 @@ public sealed class RegexEditor : UserControl
         groupOptions.Controls.Add(textPattern);
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 74);
-        Controls.Add(groupOptions);
         Size = new Size(255, 80);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void RefreshFileList()

@@ -38,6 +38,8 @@ public sealed class RemovalOptionsControl : UserControl
     private void InitializeComponent()
     {
         groupOptions = new GroupControl();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         checkId3v1 = new CheckEdit();
         checkId3v2 = new CheckEdit();
         checkAll = new CheckEdit();
@@ -59,8 +61,10 @@ public sealed class RemovalOptionsControl : UserControl
         groupOptions.Controls.Add(checkAll);
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 96);
-        Controls.Add(groupOptions);
         Size = new Size(255, 102);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void RefreshFileList()

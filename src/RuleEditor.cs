@@ -43,6 +43,8 @@ public sealed class RuleEditor : UserControl
     private void InitializeComponent()
     {
         groupOptions = new GroupControl();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         checkRemoveAll = new CheckEdit();
         checkTrim = new CheckEdit();
         radioSide = new RadioGroup();
@@ -70,8 +72,10 @@ public sealed class RuleEditor : UserControl
         groupOptions.Controls.Add(checkCollapse);
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 148);
-        Controls.Add(groupOptions);
         Size = new Size(255, 154);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void RefreshFileList()

@@ -54,6 +54,8 @@ public sealed class RulePanel : UserControl
     private void InitializeComponent()
     {
         groupOptions = new GroupControl();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         labelFind = new LabelControl();
         textFind = new TextEdit();
         labelReplace = new LabelControl();
@@ -120,8 +122,10 @@ public sealed class RulePanel : UserControl
         groupOptions.Controls.Add(radioBase);
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 230);
-        Controls.Add(groupOptions);
         Size = new Size(255, 236);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void RefreshFileList()

@@ -56,6 +56,8 @@ public sealed class TagMappingControl : UserControl
     {
         string[] labels = { "First search term", "Second search term", "Add an ID3v1 tag", "Add an ID3v2 tag", "Keep existing tags", "Edition as album", "Genre", "Comment", "Album", "Rank as comment", "New name", "Replace the name", "Or append", "New folder" };
         groupOptions = new GroupControl();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         checks = new CheckEdit[labels.Length];
         texts = new TextEdit[labels.Length];
         for (int i = 0; i < labels.Length; i++)
@@ -89,8 +91,10 @@ public sealed class TagMappingControl : UserControl
         groupOptions.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 26 + labels.Length * 25);
-        Controls.Add(groupOptions);
         Size = new Size(255, 32 + labels.Length * 25);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void RefreshFileList()

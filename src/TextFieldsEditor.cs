@@ -44,6 +44,7 @@ public sealed class TextFieldsEditor : UserControl
                 ButtonEdit fileEdit = new ButtonEdit();
                 fileEdit.Location = new System.Drawing.Point(5, 23 + 26 * i);
                 fileEdit.Size = new System.Drawing.Size(239, 20);
+                fileEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton() });
                 fileEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnBrowse);
                 textFields[i] = fileEdit;
             }
@@ -67,8 +68,8 @@ public sealed class TextFieldsEditor : UserControl
         groupOptions.Location = new System.Drawing.Point(3, 3);
         groupOptions.Size = new System.Drawing.Size(249, 26 + 26 * labels.Length);
         groupOptions.Text = settings.GetCaption();
-        Controls.Add(groupOptions);
         Size = new System.Drawing.Size(255, 32 + 26 * labels.Length);
+        Controls.Add(groupOptions);
         groupOptions.ResumeLayout(false);
         ResumeLayout(false);
     }

@@ -46,8 +46,8 @@ public sealed class TokenTextEditor : UserControl
         groupOptions.Location = new System.Drawing.Point(3, 3);
         groupOptions.Size = new System.Drawing.Size(249, 55);
         groupOptions.Text = settings.GetCaption();
-        Controls.Add(groupOptions);
         Size = new System.Drawing.Size(255, 61);
+        Controls.Add(groupOptions);
         groupOptions.ResumeLayout(false);
         ResumeLayout(false);
     }

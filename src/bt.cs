@@ -44,6 +44,8 @@ public sealed class bt : UserControl
     private void InitializeComponent()
     {
         groupOptions = new GroupControl();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         radioMode = new RadioGroup();
         labelSeparators = new LabelControl();
         textSeparators = new TextEdit();
@@ -68,8 +70,10 @@ public sealed class bt : UserControl
         groupOptions.Controls.Add(radioField);
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 233);
-        Controls.Add(groupOptions);
         Size = new Size(255, 239);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void RefreshFileList()

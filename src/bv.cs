@@ -54,6 +54,8 @@ public sealed class bv : UserControl
     {
         string[] labels = { "Add an ID3v1 tag", "Add an ID3v2 tag", "Keep existing tags", "Track number", "Count up", "Performers", "Title", "Album", "Year", "Genre", "Comment" };
         groupOptions = new GroupControl();
+        groupOptions.SuspendLayout();
+        SuspendLayout();
         checks = new CheckEdit[labels.Length];
         texts = new TextEdit[labels.Length];
         for (int i = 0; i < labels.Length; i++)
@@ -77,8 +79,10 @@ public sealed class bv : UserControl
         groupOptions.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
         groupOptions.Location = new Point(3, 3);
         groupOptions.Size = new Size(249, 26 + labels.Length * 25);
-        Controls.Add(groupOptions);
         Size = new Size(255, 32 + labels.Length * 25);
+        Controls.Add(groupOptions);
+        groupOptions.ResumeLayout(false);
+        ResumeLayout(false);
     }
 
     private void RefreshFileList()

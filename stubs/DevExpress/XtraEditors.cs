@@ -112,9 +112,12 @@ namespace DevExpress.XtraEditors
         public ToolTipController ToolTipController { get { return tip.Controller; } set { tip.Controller = value; } }
     }
 
-    /// <summary>A text box with the buttons of Properties.Buttons on its right side.</summary>
+    /// <summary>A text box with the buttons of Properties.Buttons over its right end. Mono's text box
+    /// draws no child controls, so the buttons stand on the box's parent, beside it.</summary>
     public class ButtonEdit : TextEdit
     {
+        private readonly System.Collections.Generic.List<Button> buttons = new System.Collections.Generic.List<Button>();
+
         internal override RepositoryItemTextEdit CreateProperties() { return new RepositoryItemButtonEdit(this); }
 
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
@@ -125,11 +128,30 @@ namespace DevExpress.XtraEditors
         {
             Button button = new Button();
             button.Text = editorButton.Kind == ButtonPredefines.Ellipsis ? "..." : "\u25BC";
-            button.Width = 20;
-            button.Dock = DockStyle.Right;
             button.Cursor = Cursors.Default;
             button.Click += delegate { if (ButtonClick != null) ButtonClick(this, new ButtonPressedEventArgs(editorButton)); };
-            Controls.Add(button);
+            buttons.Add(button);
+            PlaceButtons();
+        }
+
+        protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); PlaceButtons(); }
+        protected override void OnLocationChanged(EventArgs e) { base.OnLocationChanged(e); PlaceButtons(); }
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); PlaceButtons(); }
+        protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); PlaceButtons(); }
+
+        private void PlaceButtons()
+        {
+            for (int i = 0; i < buttons.Count; i++)
+            {
+                if (buttons[i].Parent != Parent)
+                {
+                    if (Parent != null) Parent.Controls.Add(buttons[i]);
+                    else buttons[i].Parent.Controls.Remove(buttons[i]);
+                }
+                buttons[i].SetBounds(Right - 20 * (buttons.Count - i), Top, 20, Height);
+                buttons[i].Visible = Visible;
+                buttons[i].BringToFront();
+            }
         }
     }
 
