@@ -1268,6 +1268,8 @@ public sealed class AppContext
         while (!done)
         {
             done = true;
+            // A pass after the media info was read starts the counts over.
+            processed = 0; count = 0; position = -1; row = null; folderCaches = new ArrayList();
             if (GetFiles().Count != 0)
             {
                 SetOriginalFiles(CloneFileEntries(GetFiles()));

@@ -2,7 +2,8 @@ using System;
 using System.Windows.Forms;
 
 /// <summary>
-/// Gives the entry a new folder built from its path, as FilterPanel's three choices show: in
+/// Gives the entry a new folder built from its path in FilterPanel's three modes (its labels name
+/// artist and album folders, which the custom folder's tokens give): in
 /// PathSubDir mode the custom folder becomes a subfolder of the entry's folder, in SubDir mode the
 /// entry's own folder (its last segment) moves under the custom folder, and in FullPath mode the
 /// entry goes into a subfolder of its folder named after its base name, without the custom folder.

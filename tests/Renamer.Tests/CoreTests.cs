@@ -24,6 +24,25 @@ public class CoreTests
     }
 
     [Fact]
+    public void PreviewPassAfterTheMediaInfoNumbersFromTheStartAgain()
+    {
+        string dir = NewFolder();
+        AppContext context = new AppContext(typeof(AppContext).Assembly.Location, dir);
+        foreach (string name in new string[] { "a", "b" })
+        {
+            File.WriteAllText(dir + name, string.Empty);
+            context.AddPath(dir + name);
+        }
+        context.GetActions().Add(new NumberingRule(context.GetConfig().GetFilterSettingsFilename()));
+        // A tag action brings up the media info prompt, after which the actions run again.
+        context.GetActions().Add(new TagRemovalSettings(context.GetConfig().GetFilterSettingsFilename()));
+        context.RunActions();
+
+        Assert.Equal("1", ((AudioFile)context.GetOriginalFiles()[0]).BaseName());
+        Assert.Equal("2", ((AudioFile)context.GetOriginalFiles()[1]).BaseName());
+    }
+
+    [Fact]
     public void SortFilesOrdersNumbersByValueInBothDirections()
     {
         string dir = NewFolder();
