@@ -88,10 +88,16 @@ public sealed class TagMappingControl : UserControl
                 groupOptions.Controls.Add(texts[i]);
             }
         }
+        SimpleButton search = new SimpleButton();
+        search.Location = new Point(6, 24 + labels.Length * 25);
+        search.Size = new Size(100, 23);
+        search.Text = "Search";
+        search.Click += new EventHandler(OnSearch);
+        groupOptions.Controls.Add(search);
         groupOptions.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
         groupOptions.Location = new Point(3, 3);
-        groupOptions.Size = new Size(249, 26 + labels.Length * 25);
-        Size = new Size(255, 32 + labels.Length * 25);
+        groupOptions.Size = new Size(249, 54 + labels.Length * 25);
+        Size = new Size(255, 60 + labels.Length * 25);
         Controls.Add(groupOptions);
         groupOptions.ResumeLayout(false);
         ResumeLayout(false);
@@ -102,6 +108,19 @@ public sealed class TagMappingControl : UserControl
         context.RunActions();
         listView.VirtualListSize = context.GetFiles().Count;
         listView.Refresh();
+    }
+
+    /// <summary>
+    /// The catalogue lookup with the two search terms; its pick is the track every entry maps to.
+    /// </summary>
+    private void OnSearch(object sender, EventArgs e)
+    {
+        System.Collections.ArrayList found = settings.ShowSelectionDialog();
+        if (found.Count > 0)
+        {
+            settings.SelectedTrack = (SearchResult)found[0];
+            RefreshFileList();
+        }
     }
 
     private void OnSettingsChanged(object sender, EventArgs e)
