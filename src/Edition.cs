@@ -11,9 +11,7 @@ public sealed class Edition
     private string date = string.Empty;
     private int year;
 
-    public string GetCode() { return code; }
     public void SetCode(string value) { code = value; }
-    public string GetTitle() { return title; }
     public void SetTitle(string value) { title = value; }
     public int GetNumber() { return number; }
     public void SetNumber(int value) { number = value; }
@@ -21,6 +19,5 @@ public sealed class Edition
     public void SetName(string value) { name = value; }
     public string GetDate() { return date; }
     public void SetDate(string value) { date = value; }
-    public int GetYear() { return year; }
     public void SetYear(int value) { year = value; }
 }

@@ -16,5 +16,4 @@ public sealed class FileEventArgs : System.EventArgs
 
     public int GetSelectionStart() { return selectionStart; }
     public int GetSelectionLength() { return selectionLength; }
-    public CommonTypes.SeparatorType GetMode() { return mode; }
 }
