@@ -110,21 +110,16 @@ public class JobTests
         context.AddPath(folder + "one");
         // The trim action's default removes the first character.
         context.GetActions().Add(new TrimRule(context.GetConfig().GetFilterSettingsFilename()));
-
-        // As the main window's Rename, Undo and Redo do.
-        ArrayList before = context.CloneFileEntries(context.GetFiles());
-        RunDialog(context, true, null, true);
-        context.GetPendingChanges().Add(new ArrayList[] { context.CloneFileEntries(context.GetFiles()), before, (ArrayList)context.GetSortedIndexes().Clone(), context.CloneRowArrays(context.GetNameEdits()) });
-        context.SetSelectedIndex(0);
-        Assert.True(File.Exists(folder + "ne"));
-
-        RunDialog(context, false, ((ArrayList[])context.GetPendingChanges()[0])[1], false);
-        context.SetSelectedIndex(-1);
-        Assert.True(File.Exists(folder + "one") && !File.Exists(folder + "ne"));
-
-        context.SetSelectedIndex(0);
-        RunDialog(context, false, ((ArrayList[])context.GetPendingChanges()[0])[0], true);
-        Assert.True(File.Exists(folder + "ne") && !File.Exists(folder + "one"));
+        using (frmMain window = new frmMain(context))
+        {
+            ToolStripItemCollection rename = ((ToolStripMenuItem)window.MainMenuStrip.Items["Rename"]).DropDownItems;
+            rename["Rename"].PerformClick();
+            Assert.True(File.Exists(folder + "ne"));
+            rename["Undo"].PerformClick();
+            Assert.True(File.Exists(folder + "one") && !File.Exists(folder + "ne"));
+            rename["Redo"].PerformClick();
+            Assert.True(File.Exists(folder + "ne") && !File.Exists(folder + "one"));
+        }
     }
 
     [Fact]
