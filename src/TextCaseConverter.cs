@@ -120,7 +120,7 @@ public sealed class TextCaseConverter : OptionsBase
                     for (int i = 0; i < s.Length; i++) {
                         if (!capNext) {
                             temp = temp + s[i].ToString().ToLower();
-                            // CommonTypes.ahl decides from the current character whether the next
+                            // CommonTypes.IsAllowedChar decides from the current character whether the next
                             // letter is capitalised.
                             capNext = CommonTypes.IsAllowedChar(s[i]);
                         } else if (char.IsLetter(s[i])) {
@@ -194,7 +194,7 @@ public sealed class TextCaseConverter : OptionsBase
                         }
                     }
 
-                    // The overload of CommonTypes.ahl that takes a char array turns the edited
+                    // CommonTypes.FromCharArray turns the edited
                     // array back into the string.
                     s = CommonTypes.FromCharArray(cArray);
                     break;

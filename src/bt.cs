@@ -34,7 +34,7 @@ public sealed class bt : UserControl
         this.context = context;
         this.listView = listView;
         groupOptions.Text = converter.GetCaption();
-        // A stored mode outside the list works as the first one in Transform, so it is shown so.
+        // A stored mode outside the list works as the first one in Apply, so it is shown so.
         radioMode.SelectedIndex = Math.Max(0, Array.IndexOf(modes, converter.GetCaseMode()));
         textSeparators.Text = converter.GetWordSeparators();
         radioField.SelectedIndex = converter.GetTargetField() == CommonTypes.TextFormat.ALBUM ? 1 : converter.GetTargetField() == CommonTypes.TextFormat.TITLE ? 2 : 0;
