@@ -157,11 +157,12 @@ public sealed class frmMain : Form
     }
 
     /// <summary>
-    /// The serialized line whose key, at index 1, makes CreateAction create one action type.
+    /// The serialized line, as OptionsBase.Serialize begins one, whose key at index 1 makes
+    /// CreateAction create one action type.
     /// </summary>
     private static string ActionLine(int key)
     {
-        return bool.TrueString + "§" + ResourceStrings.Get(key);
+        return ResourceStrings.Get(-959951160) + "§" + ResourceStrings.Get(key);
     }
 
     #region Window state
