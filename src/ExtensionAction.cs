@@ -6,11 +6,10 @@ using System.Windows.Forms;
 /// The default text is the extension token alone, so the extension stays as it is. Folders keep
 /// theirs.
 /// </summary>
-public sealed class ExtensionAction : OptionsBase
+public sealed class ExtensionAction : TextSettingAction
 {
-	private string p_Ext;
-
 	public ExtensionAction(string objConfigFile)
+		: base("_Ext", ResourceStrings.Get(-959910284))
 	{
 		SetKind(CommonTypes.EntryKind.Extension);
 		SetCaption("Change Extension");
@@ -41,44 +40,9 @@ public sealed class ExtensionAction : OptionsBase
 	public override Control CreateEditor(AppContext objMain, ListView lstNewFiles)
 	{ return new TokenTextEditor(this, objMain, lstNewFiles, GetExtension, SetExtension); }
 
-	public override bool ResetDefaults()
-	{
-		SetExtension(ResourceStrings.Get(-959910284));
-		SaveSettings();
-		return true;
-	}//end-sub
-
-	public override bool LoadSettings()
-	{
-		IniFile objDB = new IniFile(GetTypeName());
-		string sTmp = objDB.ReadValue(GetSection(), "_Ext");
-		// An empty value falls back to the default.
-		SetExtension(sTmp.Length != 0 ? Unescape(sTmp) : ResourceStrings.Get(-959910284));
-		return true;
-	}//end-sub
-
-	public override bool SaveSettings()
-	{
-		IniFile objDB = new IniFile(GetTypeName());
-		objDB.WriteValue(GetSection(), "_Ext", Escape(GetExtension()));
-		return true;
-	}//end-sub
-
-	public override string Serialize()
-	{
-		return string.Format("{0}§{1}", base.Serialize(), Escape(GetExtension()));
-	}//end-sub
-
-	public override void Deserialize(string strUpdate)
-	{
-		string[] sArr1 = strUpdate.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
-		base.Deserialize(strUpdate);
-		try { SetExtension(Unescape(sArr1[2])); } catch (Exception) { SetExtension(ResourceStrings.Get(-959910284)); }
-	}//end-sub
-
 	//  Get Extension
-	public string GetExtension() { return p_Ext; }
+	public string GetExtension() { return GetText(); }
 	//  Set Extension
-	public void SetExtension(string p_Ext) { this.p_Ext = p_Ext; }
+	public void SetExtension(string value) { SetText(value); }
 
 }//end-class

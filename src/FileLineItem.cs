@@ -7,11 +7,10 @@ using System.Windows.Forms;
 /// N as its base name. Entries past the last line, or on an empty line, keep their name, and so
 /// does every entry while no file is set.
 /// </summary>
-public sealed class FileLineItem : OptionsBase
+public sealed class FileLineItem : TextSettingAction
 {
-	private string p_File;
-
 	public FileLineItem(string objConfigFile)
+		: base("_File", string.Empty)
 	{
 		SetKind(CommonTypes.EntryKind.FileLine);
 		SetCaption("Names from File");
@@ -47,42 +46,9 @@ public sealed class FileLineItem : OptionsBase
 	public override Control CreateEditor(AppContext objMain, ListView lstNewFiles)
 	{ return new TextFieldsEditor(this, objMain, lstNewFiles, new string[] { null }, new Func<string>[] { GetListFile }, new Action<string>[] { SetListFile }); }
 
-	public override bool ResetDefaults()
-	{
-		SetListFile(string.Empty);
-		SaveSettings();
-		return true;
-	}//end-sub
-
-	public override bool LoadSettings()
-	{
-		IniFile objDB = new IniFile(GetTypeName());
-		SetListFile(Unescape(objDB.ReadValue(GetSection(), "_File")));
-		return true;
-	}//end-sub
-
-	public override bool SaveSettings()
-	{
-		IniFile objDB = new IniFile(GetTypeName());
-		objDB.WriteValue(GetSection(), "_File", Escape(GetListFile()));
-		return true;
-	}//end-sub
-
-	public override string Serialize()
-	{
-		return string.Format("{0}§{1}", base.Serialize(), Escape(GetListFile()));
-	}//end-sub
-
-	public override void Deserialize(string strUpdate)
-	{
-		string[] sArr1 = strUpdate.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
-		base.Deserialize(strUpdate);
-		try { SetListFile(Unescape(sArr1[2])); } catch (Exception) { SetListFile(string.Empty); }
-	}//end-sub
-
 	//  Get ListFile
-	public string GetListFile() { return p_File; }
+	public string GetListFile() { return GetText(); }
 	//  Set ListFile
-	public void SetListFile(string p_File) { this.p_File = p_File; }
+	public void SetListFile(string value) { SetText(value); }
 
 }//end-class

@@ -5,11 +5,10 @@ using System.Windows.Forms;
 /// Removes every occurrence of each of the given characters from the base name: "a_b-c" with "_-"
 /// becomes "abc".
 /// </summary>
-public sealed class RemoveCharactersAction : OptionsBase
+public sealed class RemoveCharactersAction : TextSettingAction
 {
-	private string p_Chars;
-
 	public RemoveCharactersAction(string objConfigFile)
+		: base("_Chars", string.Empty)
 	{
 		SetKind(CommonTypes.EntryKind.RemoveCharacters);
 		SetCaption("Remove Characters");
@@ -40,42 +39,9 @@ public sealed class RemoveCharactersAction : OptionsBase
 	public override Control CreateEditor(AppContext objMain, ListView lstNewFiles)
 	{ return new TextFieldsEditor(this, objMain, lstNewFiles, new string[] { "&Characters:" }, new Func<string>[] { GetCharacters }, new Action<string>[] { SetCharacters }); }
 
-	public override bool ResetDefaults()
-	{
-		SetCharacters(string.Empty);
-		SaveSettings();
-		return true;
-	}//end-sub
-
-	public override bool LoadSettings()
-	{
-		IniFile objDB = new IniFile(GetTypeName());
-		SetCharacters(Unescape(objDB.ReadValue(GetSection(), "_Chars")));
-		return true;
-	}//end-sub
-
-	public override bool SaveSettings()
-	{
-		IniFile objDB = new IniFile(GetTypeName());
-		objDB.WriteValue(GetSection(), "_Chars", Escape(GetCharacters()));
-		return true;
-	}//end-sub
-
-	public override string Serialize()
-	{
-		return string.Format("{0}§{1}", base.Serialize(), Escape(GetCharacters()));
-	}//end-sub
-
-	public override void Deserialize(string strUpdate)
-	{
-		string[] sArr1 = strUpdate.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
-		base.Deserialize(strUpdate);
-		try { SetCharacters(Unescape(sArr1[2])); } catch (Exception) { SetCharacters(string.Empty); }
-	}//end-sub
-
 	//  Get Characters
-	public string GetCharacters() { return p_Chars; }
+	public string GetCharacters() { return GetText(); }
 	//  Set Characters
-	public void SetCharacters(string p_Chars) { this.p_Chars = p_Chars; }
+	public void SetCharacters(string value) { SetText(value); }
 
 }//end-class
