@@ -105,11 +105,9 @@ public sealed class NumberingRule : OptionsBase
 		sTmp = objDB.ReadValue(GetSection(), "_Lead");
 		try { SetPaddingMode((CommonTypes.PaddingMode)int.Parse(sTmp)); } catch (Exception Exp) { SetPaddingMode(CommonTypes.PaddingMode.Auto); }
 		sTmp = objDB.ReadValue(GetSection(), "_Pre");
-		// Plain backslashes are stripped before the escape sequence is turned back into "\", so
-		// the two Replace calls must run in this order.
-		try { SetPrefix(sTmp.Replace("\\", string.Empty).Replace("َ\\:","\\")); } catch (Exception Exp) { SetPrefix(string.Empty); }
+		try { SetPrefix(sTmp.Replace("َ\\:","\\")); } catch (Exception Exp) { SetPrefix(string.Empty); }
 		sTmp = objDB.ReadValue(GetSection(), "_Post");
-		try { SetSuffix(sTmp.Replace("\\", string.Empty).Replace("َ\\:","\\")); } catch (Exception Exp) { SetSuffix(""); }
+		try { SetSuffix(sTmp.Replace("َ\\:","\\")); } catch (Exception Exp) { SetSuffix(""); }
 		sTmp = objDB.ReadValue(GetSection(), "_Valid");
 		try { SetIsEnabled(bool.Parse(sTmp)); } catch (Exception Exp) { SetIsEnabled(false); }
 		return true;
@@ -159,8 +157,8 @@ public sealed class NumberingRule : OptionsBase
 		if (sArr1[i + 2] != null) { try { SetPaddingWidth(int.Parse(sArr1[i + 2].Trim())); }	catch (Exception Exp) { SetPaddingWidth(1); } }
 		if (sArr1[i + 3] != null) { try { SetNumberingStyle((CommonTypes.NumberingStyle)int.Parse(sArr1[i + 3].Trim())); } catch (Exception Exp) { SetNumberingStyle(CommonTypes.NumberingStyle.Numeric); } }
 		if (sArr1[i + 4] != null) { try { SetPaddingMode((CommonTypes.PaddingMode)int.Parse(sArr1[i + 4].Trim())); } catch (Exception Exp) { SetPaddingMode(CommonTypes.PaddingMode.Auto); } }
-		if (sArr1[i + 5] != null) { try { SetPrefix(sArr1[i + 5].Replace("\\", string.Empty).Replace("َ\\:","\\")); }	catch (Exception Exp) { SetPrefix(string.Empty); } }
-		if (sArr1[i + 6] != null) { try { SetSuffix(sArr1[i + 6].Replace("\\", string.Empty).Replace("َ\\:","\\")); }	catch (Exception Exp) { SetSuffix(""); } }
+		if (sArr1[i + 5] != null) { try { SetPrefix(sArr1[i + 5].Replace("َ\\:","\\")); }	catch (Exception Exp) { SetPrefix(string.Empty); } }
+		if (sArr1[i + 6] != null) { try { SetSuffix(sArr1[i + 6].Replace("َ\\:","\\")); }	catch (Exception Exp) { SetSuffix(""); } }
 		try { if (sArr1[i + 7] != null) { SetIsEnabled(bool.Parse(sArr1[i + 7].Trim())); } }	catch (Exception Exp) { SetIsEnabled(false); }
 
 	}//end-sub

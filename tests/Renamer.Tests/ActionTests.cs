@@ -260,6 +260,7 @@ public class ActionTests
         NumberingRule numbering = new NumberingRule(settings);
         numbering.SetStartNumber(9);
         numbering.SetPaddingMode(CommonTypes.PaddingMode.None);
+        numbering.SetPrefix("D1\\x");
         numbering.SetSuffix("-x");
         numbering.SaveSettings();
         ReplaceRule replace = new ReplaceRule(settings);
@@ -275,6 +276,7 @@ public class ActionTests
         Assert.Equal(9, numberingRead.GetStartNumber());
         Assert.Equal(CommonTypes.PaddingMode.None, numberingRead.GetPaddingMode());
         Assert.Equal("-x", numberingRead.GetSuffix());
+        Assert.Equal("D1\\x", numberingRead.GetPrefix());
         ReplaceRule replaceRead = new ReplaceRule(settings);
         Assert.Equal("a b", replaceRead.FindText());
         Assert.Equal(2, replaceRead.ReplaceLimit());
@@ -298,12 +300,13 @@ public class ActionTests
         NumberingRule numbering = new NumberingRule(settings);
         numbering.SetStartNumber(3);
         numbering.SetStep(4);
-        numbering.SetPrefix("P");
+        numbering.SetPrefix("P\\q");
         numbering.SetSuffix("S");
         NumberingRule numberingRead = new NumberingRule(settings);
         numberingRead.Deserialize(numbering.Serialize());
         Assert.Equal(4, numberingRead.GetStep());
         Assert.Equal("S", numberingRead.GetSuffix());
+        Assert.Equal("P\\q", numberingRead.GetPrefix());
 
         TextCleanupRule cleanup = new TextCleanupRule(settings);
         cleanup.UseRegex(true);
