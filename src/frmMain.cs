@@ -82,12 +82,11 @@ public sealed class frmMain : Form
         AddItem(files.DropDownItems, "Add from list file", AddListFile_Click);
         ToolStripMenuItem scan = AddItem(files.DropDownItems, "Scan subfolders", null);
         scan.CheckOnClick = true;
-        scan.Checked = context.GetConfig().GetScanSubfolders();
         scan.CheckedChanged += delegate { context.GetConfig().SetScanSubfolders(scan.Checked); };
         ToolStripMenuItem folders = AddItem(files.DropDownItems, "Add folders themselves", null);
         folders.CheckOnClick = true;
-        folders.Checked = context.GetConfig().GetAddFolders();
         folders.CheckedChanged += delegate { context.GetConfig().SetAddFolders(folders.Checked); };
+        files.DropDownOpening += delegate { scan.Checked = context.GetConfig().GetScanSubfolders(); folders.Checked = context.GetConfig().GetAddFolders(); };
         files.DropDownItems.Add(new ToolStripSeparator());
         AddItem(files.DropDownItems, "Remove", delegate { RemoveFiles(SelectedPositions()); });
         AddItem(files.DropDownItems, "Clear", ClearFiles_Click);
