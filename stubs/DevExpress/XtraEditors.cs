@@ -128,6 +128,7 @@ namespace DevExpress.XtraEditors
         {
             Button button = new Button();
             button.Text = editorButton.Kind == ButtonPredefines.Ellipsis ? "..." : "\u25BC";
+            button.Font = new Font(button.Font.FontFamily, 7f);
             button.Cursor = Cursors.Default;
             button.Click += delegate { if (ButtonClick != null) ButtonClick(this, new ButtonPressedEventArgs(editorButton)); };
             buttons.Add(button);
