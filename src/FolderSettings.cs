@@ -73,8 +73,8 @@ public sealed class FolderSettings : OptionsBase
 	}//end-sub
 
 	/// <summary>
-	/// The mode comes first and the text last, so an empty text, which the split drops, reads back
-	/// as empty. An emptied pattern shifts the text into its place.
+	/// The mode comes first and the text last; the split keeps empty fields, so an empty pattern or
+	/// text reads back as empty.
 	/// </summary>
 	public override string Serialize()
 	{
@@ -83,7 +83,7 @@ public sealed class FolderSettings : OptionsBase
 
 	public override void Deserialize(string strUpdate)
 	{
-		string[] sArr1 = strUpdate.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
+		string[] sArr1 = strUpdate.Split(new char[] { '§' }, StringSplitOptions.None);
 		base.Deserialize(strUpdate);
 		try { ew((CommonTypes.GroupMode)int.Parse(sArr1[2].Trim())); } catch (Exception) { ew(CommonTypes.GroupMode.Text); }
 		try { ew(Unescape(sArr1[3])); } catch (Exception) { ew(ResourceStrings.Get(-959910334)); }

@@ -529,10 +529,8 @@ public sealed class TagMappingSettings : OptionsBase
     public override void Deserialize(string ConfigString)
     {
         int _plist = 0;
-        // RemoveEmptyEntries drops empty fields. An empty template therefore shifts every later
-        // value down by one position, and the fixed indices below would then read the wrong
-        // fields.
-        string[] _config = ConfigString.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
+        // Empty fields are kept, so an empty template leaves every later value at its index.
+        string[] _config = ConfigString.Split(new char[] { '§' }, StringSplitOptions.None);
 
         // The base class reads its own fields from the same string. Own fields start at index 2,
         // which means the base part is expected to occupy the first two segments.

@@ -212,8 +212,8 @@ public sealed class InsertLineAction : OptionsBase {
 	public override void Deserialize(string settings) {
 		int first = 0;
 
-		// Blank fields are dropped, and this step's data starts at index 2.
-		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.RemoveEmptyEntries);
+		// Blank fields are kept, and this step's data starts at index 2.
+		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.None);
 
 		base.Deserialize(settings);
 

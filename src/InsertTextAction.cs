@@ -215,10 +215,10 @@ public sealed class InsertTextAction : OptionsBase {
 	public override void Deserialize(string settings) {
 		int first = 0;
 
-		// RemoveEmptyEntries drops blank fields, so a blank field shifts later ones down. This
-		// step's data starts at index 2. With fewer than six fields, IndexOutOfRangeException
-		// propagates out of this method.
-		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.RemoveEmptyEntries);
+		// Blank fields are kept, so a blank text leaves later ones in place. This step's data starts
+		// at index 2. With fewer than six fields, IndexOutOfRangeException propagates out of this
+		// method.
+		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.None);
 
 		base.Deserialize(settings);
 

@@ -145,10 +145,10 @@ public sealed class NumberingRule : OptionsBase
 	public override void Deserialize(string strUpdate)
 	{
 		int i = 0;
-		// Empty entries are removed by the split, so an empty prefix or suffix shifts every later
-		// field down one index. Too few fields cause an IndexOutOfRange exception, which the
-		// per-field catches do not handle.
-		string[] sArr1 = strUpdate.Split(new char[] {'§'}, StringSplitOptions.RemoveEmptyEntries);
+		// Empty entries are kept, so an empty prefix or suffix leaves later fields at their index.
+		// Too few fields cause an IndexOutOfRange exception, which the per-field catches do not
+		// handle.
+		string[] sArr1 = strUpdate.Split(new char[] {'§'}, StringSplitOptions.None);
 		base.Deserialize(strUpdate);
 		// Index 2 is where this rule's own fields begin in the split array.
 		i = 2;

@@ -108,7 +108,7 @@ public sealed class RegexReplaceAction : OptionsBase {
 	public override void Deserialize(string settings) {
 		int first = 0;
 
-		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.RemoveEmptyEntries);
+		string[] parts = settings.Split(new char []{Convert.ToChar(167)}, StringSplitOptions.None);
 
 		base.Deserialize(settings);
 

@@ -67,7 +67,7 @@ public sealed class ReplaceCharactersAction : OptionsBase
 	}//end-sub
 
 	/// <summary>
-	/// The replacement comes last, so an empty one, which the split drops, reads back as empty.
+	/// An empty field is kept by the split, so an empty replacement reads back as empty.
 	/// </summary>
 	public override string Serialize()
 	{
@@ -76,7 +76,7 @@ public sealed class ReplaceCharactersAction : OptionsBase
 
 	public override void Deserialize(string strUpdate)
 	{
-		string[] sArr1 = strUpdate.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
+		string[] sArr1 = strUpdate.Split(new char[] { '§' }, StringSplitOptions.None);
 		base.Deserialize(strUpdate);
 		try { SetCharacters(Unescape(sArr1[2])); } catch (Exception) { SetCharacters(string.Empty); }
 		try { SetReplacement(Unescape(sArr1[3])); } catch (Exception) { SetReplacement(string.Empty); }

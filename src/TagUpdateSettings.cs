@@ -539,9 +539,8 @@ public sealed class TagUpdateSettings : OptionsBase
     public override void Deserialize(string savedConfArg)
     {
         int i = 0;
-        // Empty fields are dropped by the split. An empty format or genre therefore moves every
-        // later field down one index, so the values that follow are read under the wrong names.
-        string[] srcRenameOpConf = savedConfArg.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
+        // Empty fields are kept, so an empty format or genre leaves every later field at its index.
+        string[] srcRenameOpConf = savedConfArg.Split(new char[] { '§' }, StringSplitOptions.None);
 
         base.Deserialize(savedConfArg);
 

@@ -364,9 +364,8 @@ public sealed class TextCaseConverter : OptionsBase
     public override void Deserialize(string savedConfArg)
     {
         int i = 0;
-        // Empty fields are dropped by the split, so an empty separator string moves the target
-        // field down one index and leaves it out of range.
-        string[] srcRenameOpConf = savedConfArg.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
+        // Empty fields are kept, so an empty separator string leaves the target field at its index.
+        string[] srcRenameOpConf = savedConfArg.Split(new char[] { '§' }, StringSplitOptions.None);
 
         base.Deserialize(savedConfArg);
 

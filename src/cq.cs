@@ -111,7 +111,7 @@ public sealed class ReplaceRule : OptionsBase
                 if((Multiple_File_RuleLine != null) && (Multiple_File_RuleLine.Length != 0))
                 {
                     // Blank lines are dropped. Each rule's input is the previous rule's output.
-                    linebreak = Multiple_File_RuleLine.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                    linebreak = Multiple_File_RuleLine.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                     if(linebreak != null)
                     {
                         foreach(string ruleachek in linebreak)
@@ -431,7 +431,7 @@ public sealed class ReplaceRule : OptionsBase
         int index = 0;
 
         // Split the arguments.
-        string[] args = data.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
+        string[] args = data.Split(new char[] { '§' }, StringSplitOptions.None);
 
         // Assign to the base.
         base.Deserialize(data);

@@ -328,6 +328,51 @@ public class ActionTests
     }
 
     [Fact]
+    public void EmptyTextFieldsKeepTheLaterFieldsInPlace()
+    {
+        NewEntry("a.txt");
+        NumberingRule numbering = new NumberingRule(settings);
+        numbering.SetPrefix(string.Empty);
+        numbering.SetSuffix("S");
+        NumberingRule numberingRead = new NumberingRule(settings);
+        numberingRead.Deserialize(numbering.Serialize());
+        Assert.Equal(string.Empty, numberingRead.GetPrefix());
+        Assert.Equal("S", numberingRead.GetSuffix());
+
+        ReplaceRule replace = new ReplaceRule(settings);
+        replace.FindText("x");
+        replace.ReplaceText(string.Empty);
+        replace.TextFormat(CommonTypes.TextFormat.FileExtension);
+        ReplaceRule replaceRead = new ReplaceRule(settings);
+        replaceRead.Deserialize(replace.Serialize());
+        Assert.Equal(string.Empty, replaceRead.ReplaceText());
+        Assert.Equal(CommonTypes.TextFormat.FileExtension, replaceRead.TextFormat());
+
+        // These write their lines through hidden format strings, so the lines are written out here.
+        InsertTextAction insert = new InsertTextAction(settings);
+        insert.Deserialize("a§k§§5§1§True");
+        Assert.Equal(string.Empty, insert.Text());
+        Assert.Equal(5, insert.Offset());
+        Assert.Equal(CommonTypes.TrimSide.Right, insert.Anchor());
+        Assert.True(insert.Overwrite());
+
+        TextCaseConverter textCase = new TextCaseConverter(settings);
+        textCase.Deserialize("a§k§1§§2");
+        Assert.Equal(string.Empty, textCase.GetWordSeparators());
+        Assert.Equal((CommonTypes.TextFormat)2, textCase.GetTargetField());
+
+        TagUpdateSettings update = new TagUpdateSettings(settings);
+        update.Deserialize("a§k§False§False§False§False§False§1§False§§True§§False§§False§2001§False§§True§c");
+        Assert.Equal(2001, update.GetYearValue());
+        Assert.Equal("c", update.GetCommentFormat());
+
+        TagMappingSettings mapping = new TagMappingSettings(settings);
+        mapping.Deserialize("a§k§§§True§art§True§1§f§p§False§False§False§False§False§False§g§False§c§True§l");
+        Assert.Equal("art", mapping.ArtistTemplate);
+        Assert.Equal("l", mapping.LyricsTemplate);
+    }
+
+    [Fact]
     public void CreateActionPicksTheTypeByKeyAndDeserializeReadsFromIndexTwo()
     {
         NewEntry("a.txt");
