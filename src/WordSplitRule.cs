@@ -10,8 +10,8 @@ public sealed class WordSplitRule : OptionsBase
 	public WordSplitRule(string objConfigFile)
 	{
 		SetKind(CommonTypes.EntryKind.WordSplit);
-		SetCaption("Lower Case");
-		SetSection("lowercase");
+		SetCaption("Split Words");
+		SetSection(ResourceStrings.Get(-959952749));
 		SetEnabled(true);
 		SetTypeName(objConfigFile);
 		LoadSettings();

@@ -71,6 +71,7 @@ public class ActionTests
         AudioFile entry = NewEntry("MyABC12.txt");
         Assert.Equal(CommonTypes.ApplyResult.Changed, Apply(new WordSplitRule(settings), entry));
         Assert.Equal("My A B C 12", entry.BaseName());
+        Assert.IsType<WordSplitRule>(context.CreateAction(new WordSplitRule(settings).Serialize()));
     }
 
     [Fact]
