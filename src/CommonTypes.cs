@@ -298,9 +298,9 @@ public static partial class CommonTypes
             v = v.Remove(0, 2);
         }
 
-        if (v.LastIndexOf("*/") == (v.Length - 1))
+        if (v.EndsWith("*/"))
         {
-            v = v.Remove(v.Length - 1, 1);
+            v = v.Remove(v.Length - 2, 2);
         }
 
         return v;

@@ -309,9 +309,13 @@ namespace File_Renamer_Turbo
             try
             {
                 // Resetting first lets any missing element, and the whole state after an early
-                // failure, fall back to defaults. It also clears the application and user data
-                // paths.
+                // failure, fall back to defaults. The application and user data paths, which the
+                // file does not hold, are set again.
+                string sApplicationFilenameKept = GetApplicationFilename();
+                string sUserAppDataPathKept = GetUserAppDataPath();
                 ResetDefaults();
+                SetApplicationPath(sApplicationFilenameKept);
+                SetUserAppDataPath(sUserAppDataPathKept);
 
                 // A missing file is not an error. The empty template has no children, the block
                 // below is skipped, and the method returns true with defaults.

@@ -123,5 +123,16 @@ public class CoreTests
         Assert.True(config.LoadFromFile(dir + "bad.config"));
         Assert.Equal(-1, config.GetWindowWidth());
         Assert.True(config.GetAddFolders());
+
+        config.SetUserAppDataPath(dir);
+        Assert.True(config.LoadFromFile(dir + "bad.config"));
+        Assert.Equal(dir + "FileRenamerTurbo.config", config.GetConfigFilename());
+    }
+
+    [Fact]
+    public void TokenArgumentLosesItsCommentDelimiters()
+    {
+        Assert.Equal("x", CommonTypes.TrimDelimiters(" /*x*/ "));
+        Assert.Equal(string.Empty, CommonTypes.TrimDelimiters("/*"));
     }
 }
