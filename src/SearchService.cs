@@ -80,8 +80,9 @@ public sealed class SearchService {
         }
         queryFormat += ResourceStrings.wk(-959953880);
         string detailsFormat = ResourceStrings.wk(-959953858);
-        // The same replacement is applied to both terms before they go into the URL.
-        string queryUrl = string.Format(queryFormat, firstTerm.Replace(ResourceStrings.wk(-959907081), ResourceStrings.wk(-959952929)), secondTerm.Replace(ResourceStrings.wk(-959907081), ResourceStrings.wk(-959952929)));
+        // The same replacement is applied to both terms before they go into the URL; a term not
+        // given goes in empty.
+        string queryUrl = string.Format(queryFormat, (firstTerm ?? string.Empty).Replace(ResourceStrings.wk(-959907081), ResourceStrings.wk(-959952929)), (secondTerm ?? string.Empty).Replace(ResourceStrings.wk(-959907081), ResourceStrings.wk(-959952929)));
         string detailsUrl = string.Empty;
         string response = string.Empty;
         string key = string.Empty;
@@ -246,7 +247,7 @@ public sealed class SearchService {
                             namespaces.AddNamespace(ResourceStrings.wk(-959953644), ResourceStrings.wk(-959953638));
 
                             node = document.DocumentElement;
-                            if (node != null && (node.FirstChild != null && node.ChildNodes.Count > 0)) {
+                            if (node != null && (node.FirstChild != null && node.FirstChild.ChildNodes.Count > 0)) {
                                 // Only the first record of the details reply is read.
                                 node = node.FirstChild.ChildNodes[0];
 
@@ -321,7 +322,7 @@ public sealed class SearchService {
         namespaces.AddNamespace(ResourceStrings.wk(-959953644), ResourceStrings.wk(-959953638));
 
         node = document.DocumentElement;
-        if (node != null && (node.FirstChild != null && node.ChildNodes.Count > 0)) {
+        if (node != null && (node.FirstChild != null && node.FirstChild.ChildNodes.Count > 0)) {
             node = node.FirstChild.ChildNodes[0];
             details = new BookDetails();
 

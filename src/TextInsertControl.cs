@@ -53,11 +53,12 @@ public sealed partial class TextInsertControl : UserControl
 
     /// <summary>
     /// Called once for each change, with the current text wrapped in TextEventArgs. Handlers run in
-    /// the order they were added.
+    /// the order they were added; with none added, nothing is called.
     /// </summary>
     protected void OnTextChanged(TextEventArgs e)
     {
-        valueChanged(this, e);
+        if (valueChanged != null)
+            valueChanged(this, e);
     }
 
     /// <summary>

@@ -204,6 +204,13 @@ public class JobTests
         answer.Dispose();
         Assert.Empty(found);
         Assert.NotNull(caption);
+
+        caption = null;
+        answer = Answer<Form>(form => { caption = form.Text; form.Close(); });
+        found = new SearchService().SearchRecords("title", null, null);
+        answer.Dispose();
+        Assert.Empty(found);
+        Assert.NotNull(caption);
     }
 
     [Fact]
@@ -243,6 +250,7 @@ public class JobTests
         answer.Dispose();
         Assert.True(new TagNameTable().ContainsValue(picked));
         Assert.Equal("x[RequestUserInput:" + picked + "]", action.Text());
+        new TextInsertControl().SetEditText("typed with no handler added");
     }
 
     [Fact]
