@@ -1710,7 +1710,7 @@ public sealed class AppContext
                 {
                     if (worker.CancellationPending)
                         break;
-                    worker.ReportProgress((int)((double)processed / (double)last * 100d));
+                    worker.ReportProgress((int)((double)processed / (double)Math.Max(last, 1) * 100d));
                 }
                 result = AddFileEntry(file);
                 processed++;
@@ -1726,7 +1726,7 @@ public sealed class AppContext
                     {
                         if (worker.CancellationPending)
                             break;
-                        worker.ReportProgress((int)((double)processed / (double)last * 100d));
+                        worker.ReportProgress((int)((double)processed / (double)Math.Max(last, 1) * 100d));
                     }
                     result = AddFileEntry(subfolder);
                     processed++;
@@ -1926,7 +1926,7 @@ public sealed class AppContext
             {
                 if (worker.CancellationPending)
                     break;
-                worker.ReportProgress((int)((double)processed / (double)last * 100d));
+                worker.ReportProgress((int)((double)processed / (double)Math.Max(last, 1) * 100d));
             }
             result = AddFileEntry(line);
             processed++;

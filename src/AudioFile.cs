@@ -128,7 +128,7 @@ public sealed class AudioFile
 	}
 	public int DurationSeconds()
 	{
-		return DurationMs() / 2000;
+		return DurationMs() / 1000;
 	}
 	/// <summary>
 	/// Uses only the minutes and seconds components, with no zero padding: 65000 ms gives "1:5".
@@ -167,7 +167,7 @@ public sealed class AudioFile
 		this.directory = value;
 		if (this.directory.Length != 0)
 		{
-			while (this.directory[this.directory.Length - 1] == '\\')
+			while (this.directory.Length != 0 && this.directory[this.directory.Length - 1] == '\\')
 			{
 				this.directory = this.directory.Remove(this.directory.Length - 1);
 			}

@@ -22,9 +22,9 @@ public sealed class DividerControl : Control {
 		Pen darkPen = new Pen(Color.FromArgb(172, 168, 153));
 		Pen lightPen = new Pen(Color.FromArgb(254, 254, 254));
 
-		e.Graphics.DrawLine(darkPen, e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.X + e.ClipRectangle.Width, e.ClipRectangle.Y);
+		e.Graphics.DrawLine(darkPen, ClientRectangle.X, ClientRectangle.Y, ClientRectangle.X + ClientRectangle.Width, ClientRectangle.Y);
 		
-		e.Graphics.DrawLine(lightPen, e.ClipRectangle.X, e.ClipRectangle.Y + 1, e.ClipRectangle.X + e.ClipRectangle.Width, e.ClipRectangle.Y + 1);
+		e.Graphics.DrawLine(lightPen, ClientRectangle.X, ClientRectangle.Y + 1, ClientRectangle.X + ClientRectangle.Width, ClientRectangle.Y + 1);
 		
 		darkPen.Dispose();
 		lightPen.Dispose();

@@ -11,14 +11,13 @@ internal sealed class HashtablePairEnumerator : IEnumerator {
 
     internal HashtablePairEnumerator(Hashtable table) {
         this.table = table;
-        // Reset nulls the enumerator, so after a Reset MoveNext only returns false and the pass
-        // cannot be restarted.
+        // Reset starts a new pass over the table, so after a Reset MoveNext begins again.
         Reset();
         enumerator = table.GetEnumerator();
     }
 
     public void Reset() {
-        enumerator = null;
+        enumerator = table.GetEnumerator();
     }
 
     public object Current {

@@ -21,7 +21,7 @@ public sealed class ShellNativeMethods {
 		public int iconIndex;
 		public uint attributes;
 
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
 		public string displayName;
 
 		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
@@ -32,7 +32,7 @@ public sealed class ShellNativeMethods {
 	public struct RawBlock {
 		public ushort reserved;
 
-		[MarshalAs(UnmanagedType.LPArray, SizeConst = 0)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
 		public byte[] data;
 	}
 

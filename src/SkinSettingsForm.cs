@@ -166,7 +166,7 @@ public sealed class SkinSettingsForm : System.Windows.Forms.Form
 	private void cboTheme_SelectedIndexChanged(object sender, System.EventArgs e)
 	{
 		// Applies the skin as soon as it is picked, so the whole application previews it before
-		// Save; Cancel has to undo this.
+		// Save; closing without Save has to undo this.
 		UserLookAndFeel.Default.SetSkinStyle((string)cboTheme.SelectedItem);
 	}
 	
@@ -180,6 +180,15 @@ public sealed class SkinSettingsForm : System.Windows.Forms.Form
 		UserLookAndFeel.Default.SetSkinStyle(_Class.GetConfig().GetGuiSkinName());
 		DialogResult = DialogResult.Cancel;
 		this.Close();
+	}
+
+	private void frmAbout_FormClosed(object sender, FormClosedEventArgs e)
+	{
+		// The title-bar close box leaves without Save too, so the preview is undone as Cancel does.
+		if (DialogResult != DialogResult.OK)
+		{
+			UserLookAndFeel.Default.SetSkinStyle(_Class.GetConfig().GetGuiSkinName());
+		}
 	}
 
 
@@ -492,6 +501,7 @@ public sealed class SkinSettingsForm : System.Windows.Forms.Form
 		this.ttcMain.SetSuperTip(this, null);
 		this.Text = "JAR Enhancer";
 		this.Load += new System.EventHandler(this.frmAbout_Load);
+		this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmAbout_FormClosed);
 		((System.ComponentModel.ISupportInitialize)(this.groupControl1)).EndInit();
 		this.groupControl1.ResumeLayout(false);
 		((System.ComponentModel.ISupportInitialize)(this.cbxShowTooltips.Properties)).EndInit();

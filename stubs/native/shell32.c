@@ -16,7 +16,7 @@ typedef struct {
     void *iconHandle;
     int32_t iconIndex;
     uint32_t attributes;
-    char displayName[256];
+    char displayName[260];
     char typeName[80];
 } ShellFileInfo;
 
