@@ -47,7 +47,7 @@ public abstract class TextSettingAction : OptionsBase
 
 	public override void Deserialize(string strUpdate)
 	{
-		string[] sArr1 = strUpdate.Split(new char[] { '§' }, StringSplitOptions.None);
+		string[] sArr1 = strUpdate.Split(new char[] { '§' }, StringSplitOptions.RemoveEmptyEntries);
 		base.Deserialize(strUpdate);
 		// The index is read inside the try, so a line without the text falls back to the default.
 		try { SetText(Unescape(sArr1[2])); } catch (Exception) { SetText(p_Default); }
